@@ -1,0 +1,7 @@
+using FluentNHibernate.Automapping.Alterations;
+
+namespace Revisal.Entities;
+
+public partial class DomeniuActivitateOverride: IAutoMappingOverride<DomeniuActivitate>
+{
+}

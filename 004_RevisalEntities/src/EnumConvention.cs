@@ -1,0 +1,17 @@
+using FluentNHibernate.Conventions;
+using FluentNHibernate.Conventions.Inspections;
+using FluentNHibernate.Conventions.Instances;
+
+namespace Revisal.Entities;
+
+public partial class EnumConvention: IUserTypeConvention
+{
+	/// <summary>
+	/// Maps each enum through the type returned by GetEnumType.
+	/// </summary>
+	public void Apply(IPropertyInstance target)
+	{
+		var type = target.Property.PropertyType;			
+		target.CustomType(type.GetEnumType());
+	}
+}

@@ -1,0 +1,16 @@
+namespace Revisal.Entities
+{
+    using System;
+
+    /// <summary>
+    /// Termination command holding the contract's state before and after.
+    /// </summary>
+    public class IncetareContract : ContractCommand
+    {
+        public string Cnp { get; set; }
+        public string NrContract { get; set; }
+        public DateTime DataContract { get; set; }
+        public ContractStare StareContractVeche { get; set; }
+        public ContractStare StareContractNoua { get; set; }
+    }
+}

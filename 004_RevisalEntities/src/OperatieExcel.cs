@@ -1,0 +1,18 @@
+using Revisal.Entities;
+
+namespace Revisal.Entities
+{
+    /// <summary>
+    /// Only the first member is numbered; the rest follow as 1 to 6.
+    /// </summary>
+    public enum OperatieExcel
+    {
+        AdaugareSalariat = 0,
+        AdaugareContract,
+        ModificareContract,
+        MutareContract,
+        IncetareContract,
+        SuspendareContract,
+        IncetareSuspendareContract
+    }
+}

@@ -1,0 +1,9 @@
+using System.Windows;
+
+namespace Caliburn.ShellFramework.Questions
+{
+	public partial class QuestionDialogView
+	{
+		
+	}
+}

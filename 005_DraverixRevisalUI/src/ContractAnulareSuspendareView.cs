@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace Draverix.Revisal.UI
+{
+    public partial class ContractAnulareSuspendareView
+    {
+    }
+}

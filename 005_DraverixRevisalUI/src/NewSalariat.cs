@@ -1,0 +1,12 @@
+namespace Draverix.Revisal.UI
+{
+	using Revisal.Entities;
+
+    /// <summary>
+    /// This is a value type, so copies do not share the Salariat reference slot.
+    /// </summary>
+    public struct NewSalariat
+	{
+		public Salariat Salariat { get; set; }
+	}
+}

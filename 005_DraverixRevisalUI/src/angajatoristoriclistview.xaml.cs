@@ -1,0 +1,7 @@
+namespace Draverix.Revisal.UI
+{
+    public partial class AngajatorIstoricListView
+    {
+      
+    }
+}

@@ -1,0 +1,10 @@
+namespace Draverix.Revisal.UI
+{
+    /// <summary>
+    /// Interaction logic for ContractAnulareIncetareView.xaml
+    /// </summary>
+    public partial class ContractAnulareIncetareView  
+    {
+      
+    }
+}

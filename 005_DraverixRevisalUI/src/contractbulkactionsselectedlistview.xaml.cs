@@ -1,0 +1,6 @@
+namespace Draverix.Revisal.UI
+{
+    public partial class ContractBulkActionsSelectedListView
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System.Windows.Controls;
+
+namespace Draverix.Revisal.UI
+{
+    /// <summary>
+    /// Interaction logic for ContractMutareSumarView.xaml
+    /// </summary>
+    public partial class ContractMutareSumarView : UserControl
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace Draverix.Revisal.UI
+{
+	public partial class ContractSporuriListView
+	{
+
+  
+	}
+}

@@ -1,0 +1,14 @@
+using System.ComponentModel.Composition;
+using System.Xaml;
+
+namespace Draverix.Revisal.UI
+{
+    /// <summary>
+    /// Interaction logic for ContractSuspendareSumarView.xaml
+    /// </summary>
+    public partial class ContractSuspendareSumarView
+    {
+        
+
+    }
+}

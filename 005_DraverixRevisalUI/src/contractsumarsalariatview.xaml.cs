@@ -1,0 +1,10 @@
+using System.ComponentModel.Composition;
+using System.Xaml;
+
+namespace Draverix.Revisal.UI
+{
+	public partial class ContractSumarSalariatView
+	{
+	
+	}
+}

@@ -1,0 +1,10 @@
+namespace Draverix.Revisal.UI
+{
+    /// <summary>
+    /// Interaction logic for ContractSuspendareMasterView.xaml
+    /// </summary>
+    public partial class ContractSuspendareMasterView
+    {
+      
+    }
+}

@@ -1,0 +1,10 @@
+namespace Draverix.Revisal.UI
+{
+	/// <summary>
+	/// Interaction logic for LocalitateListView.xaml
+	/// </summary>
+	public partial class LocalitateListView
+	{
+		
+    }
+}

@@ -1,0 +1,9 @@
+namespace Draverix.Revisal.UI
+{
+    public partial class RadiereContractView
+    {
+      
+
+      
+    }
+}
