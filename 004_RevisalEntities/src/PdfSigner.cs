@@ -7,6 +7,7 @@ using System.IO;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography.Pkcs;
 using System.Security.Cryptography;
+using X509Certificate = Org.BouncyCastle.X509.X509Certificate;
 
 namespace Revisal.Entities {
 	public sealed class PdfSigner : IDisposable {
@@ -61,7 +62,7 @@ namespace Revisal.Entities {
 							}
 						}
 						foreach(var field in fields) {
-							stamper.AcroFields.SetField(field.Key, field.Value);
+							stamper.AcroFields.SetField(field.Key, field.Value ?? "");
 						}
 						if(certificateChain != null) {
 							Sign(stamper);
@@ -80,7 +81,7 @@ namespace Revisal.Entities {
 			signatureAppearance.CertificationLevel = PdfSignatureAppearance.CERTIFIED_NO_CHANGES_ALLOWED;
 
 			MakeSignature.SignDetached(signatureAppearance, externalSignature, certificateChain, null, null,
-				null, 0, CryptoStandard.CMS);
+				null, 0, CryptoStandard.Cms);
 		}
 
 		public void Dispose() { }
@@ -95,10 +96,10 @@ namespace Revisal.Entities {
 			var reader = new PdfReader(pdf);
 			try {
 				PdfDictionary catalog =
-					reader.Catalog.GetAsDict(PdfName.NAMES);
+					reader.Catalog.GetAsDict(PdfName.Names);
 				PdfDictionary embeddedFilesDictionary =
-					catalog.GetAsDict(PdfName.EMBEDDEDFILES);
-				PdfArray namesArray = embeddedFilesDictionary.GetAsArray(PdfName.NAMES);
+					catalog.GetAsDict(PdfName.Embeddedfiles);
+				PdfArray namesArray = embeddedFilesDictionary.GetAsArray(PdfName.Names);
 				for(var i = 0; i < namesArray.Size;) {
 					namesArray.GetAsString(i++);
 					PdfDictionary fileSpecDictionary = namesArray.GetAsDict(i++);
@@ -106,7 +107,7 @@ namespace Revisal.Entities {
 					PdfDictionary refs = fileSpecDictionary.GetAsDict(PdfName.EF);
 					foreach(PdfName name in refs.Keys) {
 						var prstream =
-							(PRStream)PdfReader.GetPdfObject(
+							(PrStream)PdfReader.GetPdfObject(
 								refs.GetAsIndirectObject(name));
 						attachmentProcessor(fileSpecDictionary.GetAsString(name).ToString(),
 							PdfReader.GetStreamBytes(prstream));
