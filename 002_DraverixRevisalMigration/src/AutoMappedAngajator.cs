@@ -74,15 +74,14 @@ namespace Draverix.Revisal.Migration
 
         private IEnumerable<AutoMappedAuditEntity> LoadAuditData()
         {
-            // The employer's legacy Id is passed to a lookup keyed by employee id.
-            Revisal206.TblAngajatiHistoryRow[] rows = Revisal206DataService.FindAngajatiHistoryByAngajatId(Id);
+            Revisal206.TblAngajatoriHistoryRow[] rows = Revisal206DataService.FindAngajatoriHistoryByAngajatorId(Id);
             if (rows != null)
             {
-                foreach (Revisal206.TblAngajatiHistoryRow row in rows)
+                foreach (Revisal206.TblAngajatoriHistoryRow row in rows)
                 {
                     yield return new AutoMappedAngajatorAudit
                     {
-                        Id = row.AngajatHistoryID
+                        Id = row.AngajatorHistoryID
                     };
                 }
             }

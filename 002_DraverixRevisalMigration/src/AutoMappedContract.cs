@@ -17,6 +17,18 @@ namespace Draverix.Revisal.Migration
             EntityName = EntityNames.Contract;
         }
 
+        public AutoMappedContract(int oldParentId) : this()
+        {
+            OldParentId = oldParentId;
+        }
+
+        /// <summary>
+        /// Only a leader's contract (AutoMappedParentsContract) keeps the second parent.
+        /// </summary>
+        public virtual void SetParentForLeaders(int parentAuditId)
+        {
+        }
+
         public Contract ContractEntity
         {
             get
@@ -85,6 +97,24 @@ namespace Draverix.Revisal.Migration
                 }
             }
             
+        }
+    }
+
+    /// <summary>
+    /// A contract listed in ContracteConduceri: besides its employee it has a second parent, the
+    /// employee's audit record.
+    /// </summary>
+    public class AutoMappedParentsContract : AutoMappedContract
+    {
+        public AutoMappedParentsContract(int oldParentId) : base(oldParentId)
+        {
+        }
+
+        public int ParentAuditId { get; private set; }
+
+        public override void SetParentForLeaders(int parentAuditId)
+        {
+            ParentAuditId = parentAuditId;
         }
     }
 }

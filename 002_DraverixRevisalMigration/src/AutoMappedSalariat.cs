@@ -21,6 +21,8 @@ namespace Draverix.Revisal.Migration
 
         public int OldParentId { get; set; }
 
+        public int AuditId { get; set; }
+
         public Salariat SalariatEntity
         {
             get
@@ -68,7 +70,7 @@ namespace Draverix.Revisal.Migration
         {
             try
             {
-                Entity = this.Translate<Salariat>();
+                Entity = this.Translate<Salariat>(this);
                 if (Children == null)
                 {
                     Children = new List<AutoMappedAuditableEntity>();
@@ -91,7 +93,7 @@ namespace Draverix.Revisal.Migration
             // the first ordering as primary key, so contracts are sorted by start date, with the
             // descending ContractID order kept only among equal dates because LINQ sorting is
             // stable.
-            foreach (var row in Revisal206DataService.FindContracteByAngajatId(this.Id).Where(row=> row.ContractIncetat!=1).OrderByDescending(row=>row.ContractID).OrderBy(row => row.ContractDataInceput.ToDateTimeMultiFormat()))
+            foreach (var row in (Revisal206DataService.FindContracteByAngajatId(this.Id) ?? new Revisal206.TblContracteRow[0]).Where(row=> row.ContractIncetat!=1).OrderByDescending(row=>row.ContractID).OrderBy(row => row.ContractDataInceput.ToDateTimeMultiFormat()))
             {
                 var contractLeaders = Revisal206DataService.FindConduceriByContractId(row.ContractID);
 
@@ -103,6 +105,8 @@ namespace Draverix.Revisal.Migration
                     contract = new AutoMappedParentsContract(this.Id);
                 else
                     contract = new AutoMappedContract(this.Id);
+                contract.Id = row.ContractID;
+                contract.SourceRow = row;
                 contract.SetParentForLeaders(this.AuditId);
 
                 // Lazily yielded: each contract is built only as the caller enumerates.

@@ -1,6 +1,6 @@
 using System;
 using Revisal.Entities;
-using Revisal206;
+using static Draverix.Revisal.Migration.Revisal206;
 
 namespace Draverix.Revisal.Migration
 {

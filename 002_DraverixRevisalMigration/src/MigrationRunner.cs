@@ -178,14 +178,15 @@ namespace Draverix.Revisal.Migration
         public void InvalidEntityFixed(AutoMappedAuditableEntity fixedEntity)
         {
             // caz edge, daca intre timp s-a intrerupt migrarea
-            if (_currentEntity.Id == fixedEntity.Id)
+            // 005 passes null for a record it cannot show: the current entity is then skipped.
+            if (fixedEntity == null || _currentEntity.Id == fixedEntity.Id)
             {
-                _currentEntity.Entity = fixedEntity.Entity;
-                _currentEntity.MappedId = fixedEntity.MappedId;
+                _currentEntity.Entity = fixedEntity?.Entity;
+                _currentEntity.MappedId = fixedEntity?.MappedId;
                 _currentEntity.Success = true;
                 // A fix with a null Entity means the user chose to skip the record; Success is
                 // still set to true in that case.
-                if (fixedEntity.Entity == null)
+                if (_currentEntity.Entity == null)
                     _currentEntity.Skiped = true;
 
                 _invalidEntityWaitHandle.Set();
@@ -193,14 +194,15 @@ namespace Draverix.Revisal.Migration
         }
 
         /// <summary>
-        /// Blocks the caller until the worker finishes and rethrows any worker error here. It uses
-        /// the worker created in Initialize without calling InitializeWorker.
+        /// Blocks the caller until the worker finishes and rethrows any worker error here. Called
+        /// from a UI thread it would wait forever, as RunWorkerCompleted is posted to that thread.
         /// </summary>
         public List<AutoMappedAuditableEntity> Start()
         {
             if (!_initialized)
                 throw new InvalidOperationException("Not initialized. Please call Initialize() first");
 
+            InitializeWorker();
             _waitHandle.Reset();
             _worker.RunWorkerAsync();
             _waitHandle.WaitOne();
@@ -594,7 +596,7 @@ namespace Draverix.Revisal.Migration
         {
             try
             {
-                var invalidValues = NhConfiguration.Validate(entity);
+                var invalidValues = NhConfiguration.Validate((IRootEntity)entity);
                 return invalidValues == null || invalidValues.Count == 0;
             }
             catch (Exception)

@@ -61,7 +61,7 @@ namespace Draverix.Revisal.Migration
             }
             catch
             {
-                return ParseStringEnum<FormaJuridicaPFObsolete>(descriere);
+                return (FormaJuridicaPF)ParseStringEnum<FormaJuridicaPFObsolete>(descriere);
             }
         }
 

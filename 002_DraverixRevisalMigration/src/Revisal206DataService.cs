@@ -236,6 +236,29 @@ namespace Draverix.Revisal.Migration
 
         }
 
+        /// <summary>
+        /// The leader rows (ContracteConduceri) of a contract; null when there are none. That table
+        /// is named only in a comment, so a source database without it reads as no leaders.
+        /// </summary>
+        public static Revisal206.TblContracteConduceriRow[] FindConduceriByContractId(int contractId)
+        {
+            var adapter = new TblContracteConduceriTableAdapter();
+            adapter.Connection.ConnectionString = ConfigurationSettings.ConnectionString;
+            try
+            {
+                var tableConduceri = adapter.GetByContractID(contractId);
+                return tableConduceri.Count == 0 ? null : tableConduceri.ToArray();
+            }
+            catch (System.Data.OleDb.OleDbException)
+            {
+                return null;
+            }
+            finally
+            {
+                adapter.Dispose();
+            }
+        }
+
         public static Revisal206.TblAngajatiHistoryRow[] FindAngajatiHistoryByAngajatId(int angajatId)
         {
             var adapter = new TblAngajatiHistoryTableAdapter();

@@ -8,6 +8,8 @@ namespace Revisal.Entities {
 
 		[StringValue("CNP")]
 		Cnp = 0,
+		[StringValue("CNP")]
+		CnpFaraSumaControlDeVerificat = Cnp,
 		[StringValue("CNP/CIF")]
 		CnpCif = 1,
 		[StringValue("Nr. Pasaport")]

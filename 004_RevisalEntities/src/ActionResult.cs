@@ -8,6 +8,9 @@ namespace Revisal.Entities
     public enum ActionResult
     {
         Executed = 0,
-        NotExecuted = 1
+        NotExecuted = 1,
+        Continue = Executed,
+        Success = Executed,
+        Error = NotExecuted
     }
 }

@@ -20,11 +20,12 @@ namespace Revisal.Entities {
 
 		#region constructors
 
-		public Batcher(Boolean replaceCurrentSession = false) {
+		public Batcher(Boolean enableCache = false) {
 			Session = NhConfiguration.OpenSession();
 			Session.FlushMode = FlushMode.Commit;
 
-			if(replaceCurrentSession) {
+			// The batch session becomes the thread's current session until Dispose.
+			if(enableCache) {
 				this.replaceCurrentSession = true;
 				CurrentSessionContext.Bind(Session);
 			}
@@ -39,11 +40,8 @@ namespace Revisal.Entities {
 				try {
 					var count = 0;
 					foreach(var value in values) {
-						if(action(Session, value) == ActionResult.Continue) {
-							count++;
-						}
-
-						if(count % BatchSize == 0) {
+						// Only Continue results count; every 500th one flushes and clears the session.
+						if(action(Session, value) == ActionResult.Continue && ++count % BatchSize == 0) {
 							Session.Flush();
 							Session.Clear();
 							Trace.WriteLine("Flush batch " + count);

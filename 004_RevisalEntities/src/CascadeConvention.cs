@@ -65,7 +65,7 @@ public class CascadeConvention: IReferenceConvention, IHasManyConvention, IHasMa
 
 	private static void ApplyCore(ICollectionInstance instance)
 	{
-		var name = instance.Name;
+		var name = ((ICollectionInspector)instance).Name;
 
 		instance.Cascade.SaveUpdate();
 

@@ -50,7 +50,7 @@ namespace Revisal.Entities
 		/// </summary>
 		protected virtual void Save(TCommand command, TEntity entity)
 		{
-			NhConfiguration.Validate(entity);
+			NhConfiguration.Validate((Entity)entity);
 			Session.SaveOrUpdate(entity);
 			Utils.Audit(entity, Session);
 		}

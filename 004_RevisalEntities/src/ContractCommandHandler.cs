@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Linq.Expressions;
 using Revisal.BusinessLogicLayer.Contracts.Managers.InregistrariMEF;
 
@@ -26,6 +27,14 @@ namespace Revisal.Entities
         {
             if (!Preconditie(contract))
                 throw new Exception(string.Format("Contractul {0} nu este valid pentru operatia {1}", contract, StringEnum.GetStringValue(TipOperatie, false).ToLower()));
+        }
+
+        /// <summary>
+        /// The contract in force matched by CNP and number (ignoring case) and contract date.
+        /// </summary>
+        protected Contract Cauta(string cnp, string nrContract, DateTime dataContract)
+        {
+            return Entities().Where(Contracte.InVigoare).SingleOrDefault(c => c.Salariat.Cnp.ToUpper() == cnp.ToUpper() && c.NumarContract.ToUpper() == nrContract.ToUpper() && c.DataContract == dataContract);
         }
 
         public virtual TipOperatie TipOperatie {

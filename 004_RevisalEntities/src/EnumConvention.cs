@@ -1,4 +1,6 @@
+using System;
 using FluentNHibernate.Conventions;
+using FluentNHibernate.Conventions.AcceptanceCriteria;
 using FluentNHibernate.Conventions.Inspections;
 using FluentNHibernate.Conventions.Instances;
 
@@ -13,5 +15,18 @@ public partial class EnumConvention: IUserTypeConvention
 	{
 		var type = target.Property.PropertyType;			
 		target.CustomType(type.GetEnumType());
+	}
+
+	/// <summary>
+	/// Only enum and nullable enum properties.
+	/// </summary>
+	public void Accept(IAcceptanceCriteria<IPropertyInspector> criteria)
+	{
+		criteria.Expect(x => IsEnum(x.Property.PropertyType));
+	}
+
+	private static bool IsEnum(Type type)
+	{
+		return (Nullable.GetUnderlyingType(type) ?? type).IsEnum;
 	}
 }

@@ -10,6 +10,8 @@ namespace Revisal.Entities {
 		[StringValue("Privata")]
 		Privata = 1,
 		[StringValue("Mixta")]
-		Mixta = 2
+		Mixta = 2,
+		[StringValue("Stat")]
+		Publica = Stat
 	}
 }

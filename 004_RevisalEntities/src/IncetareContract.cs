@@ -12,5 +12,9 @@ namespace Revisal.Entities
         public DateTime DataContract { get; set; }
         public ContractStare StareContractVeche { get; set; }
         public ContractStare StareContractNoua { get; set; }
+        public override string Id
+        {
+            get { return String.Format("contractul salariatului cu CNP/alt identificator {0}, numar contract {1}, data contract {2}", Cnp, NrContract, DataContract.ToShortDateString()); }
+        }
     }
 }

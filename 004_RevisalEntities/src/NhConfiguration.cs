@@ -298,10 +298,10 @@ namespace Revisal.Entities
 
         public static ValidationResult ValidateRvs(
             Stream stream,
-            bool forSave = false,
-            Dictionary<string, TipSporAngajator> sporuriAngajator = null)
+            bool forImport = false,
+            Dictionary<string, TipSporAngajator> tipuriSporAngajator = null)
         {
-            return helper.ValidateRvs(stream, forSave, sporuriAngajator);
+            return helper.ValidateRvs(stream, forImport, tipuriSporAngajator);
         }
 
         public static ValidationResult GetPieceDataForSave(Stream stream)
@@ -342,7 +342,7 @@ namespace Revisal.Entities
             return result;
         }
 
-        private static ISession CurrentSession()
+        public static ISession CurrentSession()
         {
             if (!CurrentSessionContext.HasBind(SessionFactory))
             {

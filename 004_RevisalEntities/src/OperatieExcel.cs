@@ -13,6 +13,14 @@ namespace Revisal.Entities
         MutareContract,
         IncetareContract,
         SuspendareContract,
-        IncetareSuspendareContract
+        IncetareSuspendareContract,
+        // Numele din meniul UI
+        SalariatNou = AdaugareSalariat,
+        ContractNou = AdaugareContract,
+        ContractModificat = ModificareContract,
+        Mutare = MutareContract,
+        ContractIncetat = IncetareContract,
+        ContractSuspendat = SuspendareContract,
+        IncetareContractSuspendat = IncetareSuspendareContract
     }
 }

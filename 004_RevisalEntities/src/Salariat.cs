@@ -171,7 +171,7 @@ namespace Revisal.Entities
         {
             if (Nationalitate == null)
             {
-                return STRING_ENUM.StringEnum.GetValues<TipActIdentitate>();
+                return StringEnum.GetValues<TipActIdentitate>();
             }
 
             switch (Nationalitate.Cetatenie)
@@ -208,7 +208,7 @@ namespace Revisal.Entities
         {
             if (Nationalitate == null)
             {
-                return STRING_ENUM.StringEnum.GetValues<TipActIdentitate>();
+                return StringEnum.GetValues<TipActIdentitate>();
             }
 
             // A null or empty contract list falls through to the citizenship rules.
@@ -315,7 +315,7 @@ namespace Revisal.Entities
             // Stateless status takes priority over nationality.
             if (Apatrid.HasValue)
             {
-                return "Apatrid (" + STRING_ENUM.StringEnum.GetStringValue(Apatrid.Value, false) + ")";
+                return "Apatrid (" + StringEnum.GetStringValue(Apatrid.Value, false) + ")";
             }
 
             // With no Apatrid value, Nationalitate must be set, or this throws
@@ -327,7 +327,7 @@ namespace Revisal.Entities
                 return Nationalitate.Cetatenie + " (" + Nationalitate.Nume + ")";
             }
 
-            return Nationalitate.Cetatenie.ToString();
+            return StringEnum.GetStringValue(Nationalitate.Cetatenie);
         }
 
         public override string ToString()

@@ -67,7 +67,7 @@ namespace Revisal.Entities
 
 		public static TEnum[] GetValues<TEnum>() where TEnum : struct
 		{
-			return (TEnum[])GetValues(typeof (TEnum));
+			return GetValues(typeof (TEnum)).Cast<TEnum>().ToArray();
 		}
 
 		public static TEnum[] GetValuesByExtraInfo<TEnum>(object extraInfo) where TEnum : struct
@@ -80,11 +80,12 @@ namespace Revisal.Entities
 		private static IEnumerable GetValues(Type enumType)
 		{
 			var convertedType = Utils.GetEnumType(enumType);
-			var values = Enum.GetValues(convertedType);
+			// Alias members (same number) are listed once.
+			var values = Enum.GetValues(convertedType).Cast<object>().Distinct();
 			// When Utils.GetEnumType maps to another type, a null entry is put first; GetAttribute
 			// then gives it the default empty attribute.
 			if (convertedType != enumType)
-				return Enumerable.Repeat((object) null, 1).Concat(values.Cast<object>());
+				return Enumerable.Repeat((object) null, 1).Concat(values);
 
 			return values;
 		}

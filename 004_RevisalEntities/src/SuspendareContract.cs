@@ -15,7 +15,7 @@ namespace Revisal.Entities
         public ContractStare StareContractNoua { get; set; }
         public override string Id
         {
-            get { throw new NotImplementedException(); }
+            get { return String.Format("contractul salariatului cu CNP/alt identificator {0}, numar contract {1}, data contract {2}", Cnp, NrContract, DataContract.ToShortDateString()); }
         }
     }
 }

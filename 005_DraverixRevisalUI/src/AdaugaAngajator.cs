@@ -3,7 +3,7 @@ namespace Draverix.Revisal.UI
 	using System.Linq;
 	using Caliburn.ShellFramework;
 	using NHibernate.Linq;
-	using Revisal.Entities;
+	using global::Revisal.Entities;
 	using Draverix.Revisal.UI.Common;
 	using Draverix.Revisal.UI.Common.Wizard.Views;
 	using Caliburn.PresentationFramework.Views;

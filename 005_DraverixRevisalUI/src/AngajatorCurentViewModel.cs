@@ -25,7 +25,7 @@ namespace Draverix.Revisal.UI
         [Import]
         public IEventAggregator EventAggregator { get; set; }
 
-        public global::Revisal.Entities.AngajatorInfo AngajatorInfo { get; set; }
+        public AngajatorInfo AngajatorInfo { get; set; }
         /// <summary>
         /// Starts with an empty handler so raising the event never needs a null check.
         /// </summary>
@@ -44,7 +44,7 @@ namespace Draverix.Revisal.UI
             var info = Settings.GetAngajatorInfo();
             if (info == null)
             {
-                AngajatorInfo = new global::Revisal.Entities.AngajatorInfo();
+                AngajatorInfo = new AngajatorInfo();
             }
             else
             {
@@ -83,7 +83,7 @@ namespace Draverix.Revisal.UI
                 RefreshInfo();
             }
         }
-        void AlegeAngajator(global::Revisal.Entities.Angajatori angajatori)
+        void AlegeAngajator(Angajatori angajatori)
         {
             var model = ServiceLocator.GetInstance<IAlegeAngajatorViewModel>();
             model.Items = angajatori;
@@ -111,7 +111,7 @@ namespace Draverix.Revisal.UI
         {
             // Publishing a blank info asks whichever subscriber handles it to begin registering a
             // new employer.
-            EventAggregator.Publish(new global::Revisal.Entities.AngajatorInfo());
+            EventAggregator.Publish(new AngajatorInfo());
         }
         public void SchimbaAngajator()
         {

@@ -4,7 +4,7 @@ namespace Draverix.Revisal.UI
 	using Caliburn.PresentationFramework.ApplicationModel;
 	using Caliburn.PresentationFramework.Views;
 	using Caliburn.ShellFramework;
-	using Revisal.Entities;
+	using global::Revisal.Entities;
 	using Draverix.Revisal.UI.Common;
 	using Draverix.Revisal.UI.Common.Wizard.Views;
 

@@ -8,7 +8,7 @@ namespace Draverix.Revisal.UI
     using Caliburn.ShellFramework.Questions;
     using Caliburn.Core.Datastructures;
     using System.ComponentModel.Composition;
-    using Revisal.Entities;
+    using global::Revisal.Entities;
     using Draverix.Revisal.UI.Common;
 
     [Export(typeof(IContractBulkActionsMasterViewModel))]

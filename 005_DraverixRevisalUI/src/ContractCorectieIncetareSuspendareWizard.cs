@@ -6,7 +6,7 @@ namespace Draverix.Revisal.UI
     using Caliburn.Core.Datastructures;
     using System.ComponentModel.Composition;
     using Draverix.Revisal.UI.Common.Wizard.Views;
-    using Revisal.Entities;
+    using global::Revisal.Entities;
     using Draverix.Revisal.UI.Common;
 
     [Export, View(typeof(WizardView))]

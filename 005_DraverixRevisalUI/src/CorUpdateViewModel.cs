@@ -3,7 +3,7 @@ namespace Draverix.Revisal.UI
 	using System.ComponentModel.Composition;
 	using Caliburn.Core.InversionOfControl;
 	using Caliburn.PresentationFramework.Screens;
-	using Revisal.Entities;
+	using global::Revisal.Entities;
 	using Draverix.Revisal.UI.Common;
 	using uNhAddIns.Adapters;
 	using uNhAddIns.Entities;

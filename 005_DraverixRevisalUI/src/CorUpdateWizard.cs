@@ -1,7 +1,7 @@
 namespace Draverix.Revisal.UI
 {
 	using System.ComponentModel.Composition;
-	using Revisal.Entities;
+	using global::Revisal.Entities;
 	using Draverix.Revisal.UI.Common;
 	using Caliburn.PresentationFramework.Views;
 	using Draverix.Revisal.UI.Common.Wizard.Views;

@@ -352,6 +352,11 @@ namespace Draverix.Revisal.UI
             };
         }
 
+        public AngajatorInfo GetAngajatorInfo(DetaliiAngajator detalii)
+        {
+            return new AngajatorInfo { Identificator = detalii.Identificator(), Nume = detalii.Denumire(), Folder = Folder };
+        }
+
         public void AddOrUpdate(Angajator angajator)
         {
             var info = GetAngajatorInfo(angajator);

@@ -15,7 +15,7 @@ namespace Draverix.Revisal.UI
         private string msgOk;
 
         [Import]
-        private Common.ISettings settings { get; set; }
+        private ISettings settings { get; set; }
 
         [Import]
         public global::Caliburn.PresentationFramework.ApplicationModel.IWindowManager WindowManager { get; set; }

@@ -32,7 +32,7 @@ namespace Draverix.Revisal.UI
 
         public override void Finish()
         {
-            ExportRegistru.Export(SalariatId, WithPdf);
+            ExportRegistru.Export(null, WithPdf);
             TryClose();
         }
 

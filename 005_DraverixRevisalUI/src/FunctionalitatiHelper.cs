@@ -5,7 +5,7 @@ namespace Draverix.Revisal.UI
 {
 	using Caliburn.Core;
 	using Caliburn.ShellFramework;
-	using Revisal.Entities;
+	using global::Revisal.Entities;
 	using Draverix.Revisal.UI.Common.Functionalitati;
 
 	public class FunctionalitatiHelper 

@@ -10,6 +10,8 @@ namespace Draverix.Revisal.UI
     /// </summary>
     public interface IInformatiiAngajatorViewModel : IEntityScreen<Angajator>
     {
+        bool IsPreluare { get; set; }
+
         /// <summary>
         /// Raised when the person type changes, so screens that depend on it can swap their detail
         /// section.

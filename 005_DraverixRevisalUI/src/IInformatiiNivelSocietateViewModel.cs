@@ -10,6 +10,8 @@ namespace Draverix.Revisal.UI
     /// </summary>
     public interface IInformatiiNivelSocietateViewModel : IEntityScreen<DetaliiAngajatorPersoanaJuridica>
     {
+        bool IsPreluare { get; set; }
+
         /// <summary>
         /// Fills the entity with starting values; call it on a new entity before showing it.
         /// </summary>

@@ -10,6 +10,8 @@ namespace Draverix.Revisal.UI
     /// </summary>
     public interface IInformatiiPersoanaFizicaViewModel : IEntityScreen<DetaliiAngajatorPersoanaFizica>
     {
+        bool IsPreluare { get; set; }
+
         void SetDefaults();
 
         /// <summary>

@@ -89,6 +89,8 @@ namespace Draverix.Revisal.UI
 
         AngajatorInfo GetAngajatorInfo();
 
+        AngajatorInfo GetAngajatorInfo(DetaliiAngajator detalii);
+
         void InitializeazaAngajator(string angajatorFolder);
 
         /// <summary>

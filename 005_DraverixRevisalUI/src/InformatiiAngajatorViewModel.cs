@@ -18,6 +18,8 @@ namespace Draverix.Revisal.UI
 	[Export(typeof(IInformatiiAngajatorViewModel))]
 	public class InformatiiAngajatorViewModel : EntityScreen<Angajator>, IInformatiiAngajatorViewModel
 	{
+		public bool IsPreluare { get; set; }
+
 		private Judet selectedJudet;
 		private TipPersoana selectedTipPersoana;
 

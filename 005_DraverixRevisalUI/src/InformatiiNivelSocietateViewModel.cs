@@ -16,6 +16,8 @@ namespace Draverix.Revisal.UI
     [Export(typeof(IInformatiiNivelSocietateViewModel))]
     public class InformatiiNivelSocietateViewModel : EntityScreen<DetaliiAngajatorPersoanaJuridica>, IInformatiiNivelSocietateViewModel
     {
+        public bool IsPreluare { get; set; }
+
         [Import]
         public IServiceLocator ServiceLocator { get; set; }
 

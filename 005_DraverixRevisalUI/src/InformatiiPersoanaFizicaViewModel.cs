@@ -16,6 +16,8 @@ namespace Draverix.Revisal.UI
     [Export(typeof(IInformatiiPersoanaFizicaViewModel))]
     public class InformatiiPersoanaFizicaViewModel : EntityScreen<DetaliiAngajatorPersoanaFizica>, IInformatiiPersoanaFizicaViewModel
     {
+        public bool IsPreluare { get; set; }
+
         private Cetatenie selectedcetatenie;
 
         [Import]

@@ -4,6 +4,7 @@ namespace Draverix.Revisal.UI
 	using System.ComponentModel.Composition;
 	using Microsoft.VisualBasic.FileIO;
 	using Draverix.Revisal.UI.Common;
+	using global::Revisal.Entities;
 
 	[Export(typeof(IManualHelper))]
 	public class ManualHelper : IManualHelper

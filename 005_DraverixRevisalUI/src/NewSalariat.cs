@@ -1,6 +1,6 @@
 namespace Draverix.Revisal.UI
 {
-	using Revisal.Entities;
+	using global::Revisal.Entities;
 
     /// <summary>
     /// This is a value type, so copies do not share the Salariat reference slot.

@@ -2,7 +2,7 @@ namespace Draverix.Revisal.UI
 {
     using System.ComponentModel.Composition;
     using Draverix.Revisal.UI.Common;
-    using Revisal.Entities;
+    using global::Revisal.Entities;
     using System;
 
     [Export(typeof(IRadiereContractViewModel))]

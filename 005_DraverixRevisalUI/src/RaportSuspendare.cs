@@ -34,7 +34,7 @@ namespace Draverix.Revisal.UI
             //selectez toate contractele individuale cu stare suspendata in datatabela ContractStareSuspendareAudit
             var Contracte = (from ca in session.Query<global::Revisal.Entities.Contract>()
                              join csa in session.Query<global::Revisal.Entities.ContractStareSuspendareAudit>()
-                             on ca equals csa.Contract
+                             on ca equals csa.Contract.Entity
                              select new
                              {
                                  ca,
@@ -59,7 +59,7 @@ namespace Draverix.Revisal.UI
                       {
                           DataC = h.csa.DataInceput,
                           DataS = h.csa.DataIncetare,
-                          DataStop = h.csa.DataSfarsit,
+                          DataStop = h.csa.DataSfarsit ?? DateTime.MaxValue,
                           Temei = h.csa.TemeiLegal,
                           Suspendare = null,
                           NumarContract = h.ca.NumarContract,
@@ -71,7 +71,7 @@ namespace Draverix.Revisal.UI
                        {
                            DataC = h.csa.DataInceput,
                            DataS = h.csa.DataIncetare,
-                           DataStop = h.csa.DataSfarsit,
+                           DataStop = h.csa.DataSfarsit ?? DateTime.MaxValue,
                            Temei = h.csa.TemeiLegal,
                            Suspendare = null,
                            NumarContract = h.ca.NumarContract,

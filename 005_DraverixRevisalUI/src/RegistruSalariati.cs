@@ -47,7 +47,7 @@ namespace Draverix.Revisal.UI
                           Cnp = ca.Cnp,
                           AdresaSalariat = ca.Adresa,
                           Localitate = ca.Localitate.Nume != null ? ca.Localitate.Nume :"",
-                          Judet = ca.Localitate.Judet != null ? ca.Localitate.Judet.Nume : ""
+                          Judet = StringEnum.GetStringValue(ca.Localitate.Judet)
                           
                       }).ToList();
 

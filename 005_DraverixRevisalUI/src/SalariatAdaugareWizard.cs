@@ -5,7 +5,7 @@ namespace Draverix.Revisal.UI
     using Caliburn.PresentationFramework.Views;
     using Caliburn.Core.Datastructures;
     using System.ComponentModel.Composition;
-    using Revisal.Entities;
+    using global::Revisal.Entities;
     using Draverix.Revisal.UI.Common.Wizard.Views;
     using Draverix.Revisal.UI.Common;
 
@@ -25,7 +25,7 @@ namespace Draverix.Revisal.UI
 
         protected override void OnInitialize()
         {
-            Entity = NhConfiguration.Get<Revisal.Entities.Salariat>();
+            Entity = NhConfiguration.Get<global::Revisal.Entities.Salariat>();
             AddItems(SalariatView, SalariatGeneralView, SalariatSumarViewModel);
 
             // An employer passed in by the caller wins; otherwise it comes from the current

@@ -11,7 +11,7 @@ namespace Draverix.Revisal.UI
         private global::Revisal.Entities.Angajator angajatorCurent;
 
         [Import]
-        Common.ISettings Settings { get; set; }
+        ISettings Settings { get; set; }
 
         [Import]
         public IWindowManager WindowManager { get; set; }

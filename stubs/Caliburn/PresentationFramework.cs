@@ -80,6 +80,7 @@ namespace Caliburn.PresentationFramework.ApplicationModel
 
 	public interface IWindowManager
 	{
+		void Show(object rootModel);
 		void ShowDialog(object rootModel);
 		void ShowMessageBox(string message, string title = "Info", Action<Answer> handleResult = null, params Answer[] possibleAnswers);
 	}

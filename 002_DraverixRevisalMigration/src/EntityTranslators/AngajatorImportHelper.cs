@@ -3,7 +3,6 @@ using Revisal.Entities;
 using System;
 using System.Text;
 using Draverix.Revisal.Migration.Properties;
-using Draverix.Revisal.Migration.Translators.MandatorySetters;
 
 namespace Draverix.Revisal.Migration.EntityTranslators
 {
@@ -75,9 +74,6 @@ namespace Draverix.Revisal.Migration.EntityTranslators
             adresa.AppendToAddress(_angajatoriRow.AngajatorStrada);
             adresa.AppendToAddress(_angajatoriRow.AngajatorNumar);
             adresa.AppendToAddress(_angajatoriRow.AngajatorBloc);
-            // AngajatorStrada is appended twice, after AngajatorNumar and again after
-            // AngajatorBloc.
-            adresa.AppendToAddress(_angajatoriRow.AngajatorStrada);
 
             adresa.AppendToAddress(_angajatoriRow.AngajatorApart);
             return adresa;

@@ -1,6 +1,6 @@
 using System;
 using System.Diagnostics;
-using Revisal206;
+using static Draverix.Revisal.Migration.Revisal206;
 using Revisal.Entities;
 
 namespace Draverix.Revisal.Migration.EntityTranslators

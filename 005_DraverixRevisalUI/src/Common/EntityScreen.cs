@@ -133,6 +133,11 @@ namespace Draverix.Revisal.UI.Common
 
         #endregion
 
+        public void Save(TEntity entity)
+        {
+            Save<TEntity>(entity);
+        }
+
         public override void AttachView(object view, object context)
         {
             // The adorner decorator has to be added before the base attaches the view.

@@ -7,5 +7,7 @@ namespace Draverix.Revisal.UI.Common
         where TEntity : uNhAddIns.Entities.Entity
     {
         TEntity Entity { get; set; }
+
+        void Save(TEntity entity);
     }
 }

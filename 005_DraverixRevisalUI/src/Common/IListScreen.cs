@@ -49,4 +49,9 @@ namespace Draverix.Revisal.UI.Common
         /// </summary>
         event EventHandler<EventArgs<IQueryable<TViewModel>>> SetData;
     }
+
+    public interface IListScreen<TEntity> : IListScreen<TEntity, TEntity>
+        where TEntity : uNhAddIns.Entities.Entity
+    {
+    }
 }

@@ -92,6 +92,11 @@ namespace Draverix.Revisal.UI.Common
             }
         }
 
+        public void Save<TEntity>(TEntity entity) where TEntity : uNhAddIns.Entities.Entity
+        {
+            global::Revisal.Entities.Utils.Transaction(Session, () => Session.SaveOrUpdate(entity));
+        }
+
         /// <summary>
         /// The subscription is kept across plain deactivations and removed only when the screen
         /// closes.

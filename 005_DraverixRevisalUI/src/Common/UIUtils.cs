@@ -128,6 +128,37 @@ namespace Draverix.Revisal.UI.Common
             return stareCurenta.GetOriginal(contract);
         }
 
+        public static global::Revisal.Entities.Angajator Angajator(this NHibernate.ISession session)
+        {
+            return session.Query<global::Revisal.Entities.Angajator>().Single();
+        }
+
+        public static global::Revisal.Entities.Angajator AngajatorOrNull(this NHibernate.ISession session)
+        {
+            return session.Query<global::Revisal.Entities.Angajator>().SingleOrDefault();
+        }
+
+        /// <summary>
+        /// British employees with a contract in force must have work-permit details and a passport,
+        /// residence card or residence permit (Brexit).
+        /// </summary>
+        public static bool ExistaSalariatiUKCuDetaliiObsolete(this NHibernate.ISession session)
+        {
+            var acte = new[] { TipActIdentitate.Pasaport, TipActIdentitate.CarteDeRezidenta, TipActIdentitate.PermisDeSedere };
+            return session.Query<Salariat>().Where(s => !s.Radiat).ToList()
+                .Any(s => s.Nationalitate != null && s.Nationalitate.EsteMareaBritanie
+                          && s.Contracte.Any(c => c.EsteInVigoare())
+                          && (s.DetaliiSalariatStrain == null || !acte.Contains(s.TipActIdentitate)));
+        }
+
+        /// <summary>
+        /// Only contracts whose current state is a transfer can have it cancelled.
+        /// </summary>
+        public static IQueryable<ContractMutat> DeAnulat(this IQueryable<ContractMutat> contracte)
+        {
+            return contracte.Where(c => c.StareCurenta is ContractStareMutare);
+        }
+
         public static bool ExistaAngajator(this NHibernate.ISession session)
         {
             return session.Query<global::Revisal.Entities.Angajator>().Any();

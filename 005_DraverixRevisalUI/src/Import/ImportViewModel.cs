@@ -20,12 +20,15 @@ using Microsoft.Win32;
 using System.Windows;
 using System.Configuration;
 using System.Windows.Controls;
+using Draverix.Revisal.UI.Common.Extensions;
+using Revisal.Entities;
 
 namespace Draverix.Revisal.UI.Import
 {
     [Export]
     public class ImportViewModel : Screen, IHandle<ApplicationClosing>
     {
+        private static readonly log4net.ILog Log = log4net.LogManager.GetLogger(typeof(ImportViewModel));
         private readonly object _syncLock = new object();
         /// <summary>
         /// Starts unsignalled; OnInvalidData resets it before posting a correction screen, so its
@@ -786,7 +789,7 @@ namespace Draverix.Revisal.UI.Import
                 var session = this.CurrentSessionContext.CurrentSession();
 
                 var contractEntity = contract.ContractEntity;
-                a.ContracteList.SelectedItem = contractEntity;
+                ((IListScreen)a.ContracteList).SelectedItem = contractEntity;
                 // First throws if the contract's salariat is not in the current session's
                 // database.
                 contractEntity.Salariat = session.Query<Salariat>().Where(s => s.Id == contract.ContractEntity.Salariat.Id).First();

@@ -9,6 +9,7 @@ namespace Draverix.Revisal.UI.Common.Wizard
 {
 	public abstract partial class Wizard<T> : Conductor<T>.Collection.OneActive where T : class
 	{
+		private MyPagedCollectionView<T> collectionView;
 		/// <summary>
 		/// On the last step the forward button finishes the wizard, so its caption switches to the
 		/// save label.

@@ -3,7 +3,7 @@ using Revisal.Entities;
 
 namespace Draverix.Revisal.ImportExcel
 {
-    public class BatchCommand : ICommand<NoResult>
+    public class BatchCommand : ICommand
     {
         public BatchCommand(ICommand[] commands)
         {

@@ -22,6 +22,10 @@ namespace Draverix.Revisal.UI.Common.Wizard.Views
 
 		public global::Revisal.Entities.TipActualizare TipActualizare { get; set; }
 
+		public bool IsImport { get; set; }
+
+		public bool IsPreluare { get; set; }
+
 		private TEntity entity;
 
 		public TEntity Entity

@@ -1,0 +1,10 @@
+using System.Windows.Controls;
+
+namespace Draverix.Revisal.UI
+{
+    /// <summary>
+    /// Interaction logic for ContractDetasareMasterView.xaml
+    /// </summary>
+    public partial class ContractDetasareMasterView : UserControl
+    {    }
+}
