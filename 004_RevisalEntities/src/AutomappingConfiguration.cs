@@ -28,7 +28,7 @@ public class AutomappingConfiguration: DefaultAutomappingConfiguration
 	{
 		var type = member.MemberInfo.ReflectedType;
 		// Audit rows use AuditId as key; the inherited Id is then not the identifier.
-		if (type != null && type.IsAuditType())
+		if (type != null && (type.IsAuditType() || type == typeof(ContractAuditView)))
 		{
 			return member.Name == AuditIdName;
 		}
@@ -36,10 +36,12 @@ public class AutomappingConfiguration: DefaultAutomappingConfiguration
 	}
 	public override bool ShouldMap(Member member)
 	{
-		var result = base.ShouldMap(member);
+		// Properties without a setter (Entity.Exists) are not columns.
+		var result = base.ShouldMap(member) && member.CanWrite;
 
 		// verificare sa nu fie una din proprietatile marcate cu atributul NotMappedAttribute
-		if (result && member.MemberInfo.HasAttribute<NotMappedAttribute>())
+		// (doar unde e scris: TipSpor lasa afara numele pe care subclasele le mapeaza)
+		if (result && Attribute.IsDefined(member.MemberInfo, typeof(NotMappedAttribute), false))
 		{
 			return false;
 		}

@@ -73,7 +73,7 @@ public class ConfigurationHelper : ISessionHelper
 
 	public Configuration BuildConfiguration(IPersistenceConfigurer persistenceConfigurer)
 	{
-		var model = AutoMap.Assemblies(new MappingConfiguration(), assemblies)
+		var model = AutoMap.Assemblies(new AutomappingConfiguration(), assemblies)
 			.Conventions.Add<PrimaryKeyConvention>()
 			.Conventions.Add<DomainKeyConvention>()
 			.Conventions.Add<IndexableConvention>()
@@ -99,30 +99,15 @@ public class ConfigurationHelper : ISessionHelper
 	}
 
 	/// <summary>
-	/// Properties without a setter (Entity.Exists) are not columns, and [NotMapped] counts only
-	/// where it is written (TipSpor leaves out the names its subclasses map). The ContractAuditView
-	/// rows are keyed by AuditId (a fluent Id() would reach PrimaryKeyConvention without its member).
-	/// </summary>
-	private class MappingConfiguration : AutomappingConfiguration
-	{
-		public override bool ShouldMap(FluentNHibernate.Member member)
-		{
-			return member.IsProperty && member.IsPublic && member.CanWrite
-				&& !Attribute.IsDefined(member.MemberInfo, typeof(NotMappedAttribute), false);
-		}
-
-		public override bool IsId(FluentNHibernate.Member member)
-		{
-			return member.MemberInfo.ReflectedType == typeof(ContractAuditView) ? member.Name == "AuditId" : base.IsId(member);
-		}
-	}
-
-	/// <summary>
 	/// Handlers get the current session and the mediator through their Session and Mediator
-	/// properties.
+	/// properties. The container lives as long as the AppDomain, so a second call does nothing.
 	/// </summary>
 	public void RegisterCommandHandlers()
 	{
+		if (Container.Kernel.HasComponent(typeof(IMediator)))
+		{
+			return;
+		}
 		Container.Register(
 			Component.For<ISession>().UsingFactoryMethod(() => Session, managedExternally: true).LifestyleTransient(),
 			Component.For<IMediator>().Instance(Mediator));

@@ -7,7 +7,7 @@ public partial class ContractAuditViewOverride: IAutoMappingOverride<ContractAud
 {
 	/// <summary>
 	/// Read-only rows of the ContractAuditView view (made by the template SQL, not by the mapping):
-	/// one per audit entry, keyed by AuditId (ConfigurationHelper's IsId); Id is the contract.
+	/// one per audit entry, keyed by AuditId (AutomappingConfiguration.IsId); Id is the contract.
 	/// </summary>
 	public void Override(AutoMapping<ContractAuditView> mapping)
 	{
