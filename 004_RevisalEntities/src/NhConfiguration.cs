@@ -104,6 +104,9 @@ namespace Revisal.Entities
             // on.
             helper.Container.Register(Castle.MicroKernel.Registration.Component.For<CreateProxyOptions>().LifeStyle.PerThread);
             helper.Container.AddFacility<ComponentBehaviorsFacility>();
+            // IDataErrorInfo on container-made entities shows the project's validation messages.
+            uNhAddIns.ComponentBehaviors.Castle.DataErrorInfoBehavior.Validate =
+                (o, p) => p == null ? ValidateForUI(o) : ValidateForUI(o, p);
             return helper;
         }
 

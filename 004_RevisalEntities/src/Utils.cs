@@ -83,11 +83,12 @@ namespace Revisal.Entities
         }
 
         /// <summary>
-        /// The mapped class behind a Castle or NHibernate proxy type.
+        /// The mapped class behind a Castle or NHibernate proxy type, or a UI subclass.
         /// </summary>
         public static Type GetEntityType(Type type)
         {
-            while (type.Assembly.IsDynamic)
+            // Proxies and the UI's row types (ContractMutat) stand for the mapped class they derive from.
+            while (type.Assembly != typeof(Utils).Assembly && typeof(Entity).IsAssignableFrom(type.BaseType))
                 type = type.BaseType;
             return type;
         }

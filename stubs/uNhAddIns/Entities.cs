@@ -21,10 +21,20 @@ namespace uNhAddIns.Entities
 
     public abstract class Entity : AbstractEntity<Guid>
     {
-        /// <summary>Already persisted (the key is assigned on save).</summary>
+        /// <summary>
+        /// Loaded from or saved to the database (set by EntityNameInterceptor); an entity read from an
+        /// XML file keeps its Id but is new to the database.
+        /// </summary>
         public virtual bool Exists
         {
-            get { return Id != Guid.Empty; }
+            get { return persisted; }
+        }
+
+        private bool persisted;
+
+        internal static void MarkPersisted(Entity entity)
+        {
+            entity.persisted = true;
         }
 
         /// <summary>

@@ -36,6 +36,28 @@ namespace uNhAddIns.NHibernateTypeResolver
         {
             return ProxyUtil.IsProxy(entity) ? ProxyUtil.GetUnproxiedType(entity).FullName : null;
         }
+
+        public override bool? IsTransient(object entity)
+        {
+            return entity is Entities.Entity e && !e.Exists ? true : (bool?)null;
+        }
+
+        public override bool OnLoad(object entity, object id, object[] state, string[] propertyNames, NHibernate.Type.IType[] types)
+        {
+            return MarkPersisted(entity);
+        }
+
+        public override bool OnSave(object entity, object id, object[] state, string[] propertyNames, NHibernate.Type.IType[] types)
+        {
+            return MarkPersisted(entity);
+        }
+
+        private static bool MarkPersisted(object entity)
+        {
+            if (entity is Entities.Entity e)
+                Entities.Entity.MarkPersisted(e);
+            return false;
+        }
     }
 
     public static class ConfigurationExtension

@@ -1,0 +1,102 @@
+using System.IO;
+using System.Linq;
+using NHibernate.Linq;
+using Revisal.Entities;
+using Xunit;
+
+namespace Revisal.Tests
+{
+    public class RegistryExportTests
+    {
+        /// <summary>
+        /// An employer with one employee and contract, exported as ExportRegistru does, to a .rvs in its folder.
+        /// </summary>
+        private static string Export()
+        {
+            var folder = TestDatabase.NewEmployerFolder();
+            var session = NhConfiguration.CurrentSession();
+            DomainBuilder.Contract(session, DomainBuilder.Salariat(session, DomainBuilder.Angajator(session)));
+            var rvs = Path.Combine(folder, "registru.rvs");
+            NhConfiguration.GenerateXmlReport(rvs);
+            return rvs;
+        }
+
+        [Fact]
+        public void ExportedRegistryIsReadValidatedAndImportedIntoANewEmployer()
+        {
+            var rvs = Export();
+            using (var stream = File.OpenRead(rvs))
+            {
+                Assert.Equal("18547290", NhConfiguration.GetRvsHeader(stream).Angajator.Identificator());
+            }
+            using (var stream = File.OpenRead(rvs))
+            {
+                var result = NhConfiguration.ValidateRvs(stream);
+                Assert.Empty(result.BusinessValidationErrors);
+                Assert.Equal(1, result.NumarContracte);
+            }
+
+            // ImportAngajator.ImportRvs: a new employer database, the file validated for import, the
+            // employer saved with its audit, then the employees through the Batcher (SalveazaSalariat).
+            TestDatabase.NewEmployerFolder();
+            using (var batcher = new Batcher(enableCache: true))
+            using (var stream = File.OpenRead(rvs))
+            {
+                var tipuriSpor = batcher.Session.Query<TipSporAngajator>().ToDictionary(t => t.Nume);
+                var result = NhConfiguration.ValidateRvs(stream, forImport: true, tipuriSporAngajator: tipuriSpor);
+                Assert.True(result.IsValid);
+                var salariati = result.XmlReport.Salariati.Where(s => !s.Radiat);
+                result.XmlReport.Salariati = null;
+                var angajator = result.XmlReport.Angajator;
+                batcher.Session.Save(angajator);
+                angajator.Audit(batcher.Session);
+                Assert.True(batcher.Execute(salariati, (session, salariat) =>
+                {
+                    foreach (var contract in salariat.Contracte.Where(c => !c.Radiat && c.TipOperatie == TipOperatie.Actualizare))
+                    {
+                        contract.StareCurenta.DataIncetareDetasare = null;
+                        contract.StareCurenta.DataIncetareSuspendare = null;
+                        contract.SetTipOperatie(TipOperatie.Insert);
+                        contract.Audit(session);
+                    }
+                    session.Save(salariat);
+                    salariat.Audit(session);
+                    return ActionResult.Success;
+                }));
+            }
+
+            using (var session = NhConfiguration.OpenSession())
+            {
+                Assert.Equal("18547290", session.Query<Angajator>().Single().Identificator());
+                var contract = session.Query<Contract>().Single();
+                Assert.Equal("1800101221144", contract.Salariat.Cnp);
+                Assert.Equal(251202, contract.Cor.Cod);
+                Assert.Equal("SporNoapte", contract.SporuriSalariu.Single().Tip.Nume);
+                Assert.Single(session.Query<ContractAudit>().ToList());
+            }
+        }
+
+        [Theory]
+        [InlineData("<Salariu>3000</Salariu>", "<Salariu>0</Salariu>", "validator.Contract.BusinessSalariuPositive")]
+        [InlineData("</Contract>", "</Contract><Contract>{0}</Contract>", null)]
+        public void RegistryXmlWithABrokenRuleOrARepeatedContractComesBackWithTheError(string cauta, string inlocuieste, string regula)
+        {
+            var rvs = Export();
+            string xml = null;
+            using (var stream = File.OpenRead(rvs))
+            {
+                XmlReportHelper.ForEachRvsPiece(stream, piesa => { xml = new StreamReader(piesa).ReadToEnd(); return true; });
+            }
+            var contract = xml.Substring(xml.IndexOf("<Contract>") + "<Contract>".Length);
+            contract = contract.Substring(0, contract.IndexOf("</Contract>"));
+            var fisier = Path.ChangeExtension(rvs, "xml");
+            File.WriteAllText(fisier, xml.Replace(cauta, string.Format(inlocuieste, contract)));
+
+            using (var stream = File.OpenRead(fisier))
+            {
+                var erori = NhConfiguration.ValidateXml(stream).BusinessValidationErrors.Select(e => e.Message).ToList();
+                Assert.Contains(erori, e => e.Contains(regula == null ? "Contractul nu este unic identificat" : DomainBuilder.Mesaj(regula)));
+            }
+        }
+    }
+}
