@@ -174,7 +174,7 @@ namespace Revisal.Entities
 			return returnExtraInfo ? attribute.ExtraInfo : attribute.Description;
 		}
 		
-		public static TEnum Parse<TEnum>(string stringValue) where TEnum : struct
+		public static TEnum Parse<TEnum>(this string stringValue) where TEnum : struct
 		{
 			return (TEnum)Parse(typeof(TEnum), stringValue);
 		}

@@ -444,6 +444,14 @@ namespace Revisal.Entities
             return values ?? Enumerable.Empty<T>();
         }
 
+        /// <summary>
+        /// Lookup lists the screens read again and again come from NHibernate's query cache.
+        /// </summary>
+        public static IQueryable<T> Cached<T>(this IQueryable<T> query)
+        {
+            return query.WithOptions(o => o.SetCacheable(true));
+        }
+
         public static bool IsNotNullButEmpty<T>(ICollection<T> values)
         {
             return values != null && values.Count == 0;

@@ -54,12 +54,11 @@ namespace Draverix.Revisal.UI
     }
 
     /// <summary>
-    /// IApplication of the UI (and of Revisal.Entities): writes to the log4net log and, for the
+    /// IApplication of the UI (Revisal.Entities.IApplication): writes to the log4net log and, for the
     /// MessageBox variants, also shows the text to the user.
     /// </summary>
-    [Export(typeof(IApplication))]
     [Export(typeof(global::Revisal.Entities.IApplication))]
-    public class ApplicationLog : IApplication, global::Revisal.Entities.IApplication
+    public class ApplicationLog : global::Revisal.Entities.IApplication
     {
         private static readonly ILog logger = LogManager.GetLogger(typeof(App));
 
