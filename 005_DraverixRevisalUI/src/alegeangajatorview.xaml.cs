@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for AlegeAngajatorView.xaml
     /// </summary>
     public partial class AlegeAngajatorView : UserControl
-    {    }
+    {
+        public AlegeAngajatorView()
+        {
+            InitializeComponent();
+        }
+    }
 }

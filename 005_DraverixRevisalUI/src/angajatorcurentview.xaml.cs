@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for AngajatorCurentView.xaml
     /// </summary>
     public partial class AngajatorCurentView : UserControl
-    {    }
+    {
+        public AngajatorCurentView()
+        {
+            InitializeComponent();
+        }
+    }
 }

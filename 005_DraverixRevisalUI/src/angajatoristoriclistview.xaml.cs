@@ -2,6 +2,11 @@ namespace Draverix.Revisal.UI
 {
     public partial class AngajatorIstoricListView
     {
+        public AngajatorIstoricListView()
+        {
+            InitializeComponent();
+        }
+
       
     }
 }

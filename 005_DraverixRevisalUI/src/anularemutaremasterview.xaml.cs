@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for AnulareMutareMasterView.xaml
     /// </summary>
     public partial class AnulareMutareMasterView : UserControl
-    {    }
+    {
+        public AnulareMutareMasterView()
+        {
+            InitializeComponent();
+        }
+    }
 }

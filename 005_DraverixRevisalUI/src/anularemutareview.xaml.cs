@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for AnulareMutareView.xaml
     /// </summary>
     public partial class AnulareMutareView : UserControl
-    {    }
+    {
+        public AnulareMutareView()
+        {
+            InitializeComponent();
+        }
+    }
 }

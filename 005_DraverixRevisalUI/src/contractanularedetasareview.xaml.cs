@@ -7,5 +7,10 @@ namespace Draverix.Revisal.UI
     /// </summary>
     public partial class ContractAnulareDetasareView : UserControl
     {
+        public ContractAnulareDetasareView()
+        {
+            InitializeComponent();
+        }
+
     }
 }

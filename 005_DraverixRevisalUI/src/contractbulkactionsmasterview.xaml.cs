@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for ContractBulkActionsMasterView.xaml
     /// </summary>
     public partial class ContractBulkActionsMasterView : UserControl
-    {    }
+    {
+        public ContractBulkActionsMasterView()
+        {
+            InitializeComponent();
+        }
+    }
 }

@@ -2,5 +2,10 @@ namespace Draverix.Revisal.UI
 {
     public partial class ContractBulkActionsSelectedListView
     {
+        public ContractBulkActionsSelectedListView()
+        {
+            InitializeComponent();
+        }
+
     }
 }

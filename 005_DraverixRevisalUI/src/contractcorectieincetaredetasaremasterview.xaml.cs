@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for ContractCorectieIncetareDetasareMasterView.xaml
     /// </summary>
     public partial class ContractCorectieIncetareDetasareMasterView : UserControl
-    {    }
+    {
+        public ContractCorectieIncetareDetasareMasterView()
+        {
+            InitializeComponent();
+        }
+    }
 }

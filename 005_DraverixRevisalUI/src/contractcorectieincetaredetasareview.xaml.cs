@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for ContractCorectieIncetareDetasareView.xaml
     /// </summary>
     public partial class ContractCorectieIncetareDetasareView : UserControl
-    {    }
+    {
+        public ContractCorectieIncetareDetasareView()
+        {
+            InitializeComponent();
+        }
+    }
 }

@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for ContractDataConsemnareView.xaml
     /// </summary>
     public partial class ContractDataConsemnareView : UserControl
-    {    }
+    {
+        public ContractDataConsemnareView()
+        {
+            InitializeComponent();
+        }
+    }
 }

@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for ContractDetaliuView.xaml
     /// </summary>
     public partial class ContractDetaliuView : UserControl
-    {    }
+    {
+        public ContractDetaliuView()
+        {
+            InitializeComponent();
+        }
+    }
 }

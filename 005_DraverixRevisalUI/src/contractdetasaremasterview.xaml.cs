@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for ContractDetasareMasterView.xaml
     /// </summary>
     public partial class ContractDetasareMasterView : UserControl
-    {    }
+    {
+        public ContractDetasareMasterView()
+        {
+            InitializeComponent();
+        }
+    }
 }

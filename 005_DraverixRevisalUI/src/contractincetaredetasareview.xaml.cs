@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for ContractIncetareDetasareView.xaml
     /// </summary>
     public partial class ContractIncetareDetasareView : UserControl
-    {    }
+    {
+        public ContractIncetareDetasareView()
+        {
+            InitializeComponent();
+        }
+    }
 }

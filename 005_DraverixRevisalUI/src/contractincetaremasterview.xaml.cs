@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for ContractIncetareMasterView.xaml
     /// </summary>
     public partial class ContractIncetareMasterView : UserControl
-    {    }
+    {
+        public ContractIncetareMasterView()
+        {
+            InitializeComponent();
+        }
+    }
 }

@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for ContractIncetareOperatiiMasterView.xaml
     /// </summary>
     public partial class ContractIncetareOperatiiMasterView : UserControl
-    {    }
+    {
+        public ContractIncetareOperatiiMasterView()
+        {
+            InitializeComponent();
+        }
+    }
 }

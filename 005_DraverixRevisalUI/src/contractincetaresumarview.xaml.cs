@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for ContractIncetareSumarView.xaml
     /// </summary>
     public partial class ContractIncetareSumarView : UserControl
-    {    }
+    {
+        public ContractIncetareSumarView()
+        {
+            InitializeComponent();
+        }
+    }
 }

@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for ContractIncetareView.xaml
     /// </summary>
     public partial class ContractIncetareView : UserControl
-    {    }
+    {
+        public ContractIncetareView()
+        {
+            InitializeComponent();
+        }
+    }
 }

@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for ContractMutareView.xaml
     /// </summary>
     public partial class ContractMutareView : UserControl
-    {    }
+    {
+        public ContractMutareView()
+        {
+            InitializeComponent();
+        }
+    }
 }

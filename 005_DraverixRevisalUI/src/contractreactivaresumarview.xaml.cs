@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for ContractReactivareSumarView.xaml
     /// </summary>
     public partial class ContractReactivareSumarView : UserControl
-    {    }
+    {
+        public ContractReactivareSumarView()
+        {
+            InitializeComponent();
+        }
+    }
 }

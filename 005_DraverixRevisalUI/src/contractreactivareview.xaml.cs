@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for ContractReactivareView.xaml
     /// </summary>
     public partial class ContractReactivareView : UserControl
-    {    }
+    {
+        public ContractReactivareView()
+        {
+            InitializeComponent();
+        }
+    }
 }

@@ -8,7 +8,9 @@ namespace Draverix.Revisal.UI
     /// </summary>
     public partial class ContractSuspendareSumarView
     {
-        
-
+        public ContractSuspendareSumarView()
+        {
+            InitializeComponent();
+        }
     }
 }

@@ -5,6 +5,11 @@ namespace Draverix.Revisal.UI
 {
 	public partial class ContractSumarSalariatView
 	{
+	    public ContractSumarSalariatView()
+	    {
+	        InitializeComponent();
+	    }
+
 	
 	}
 }

@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for ContractSumarView.xaml
     /// </summary>
     public partial class ContractSumarView : UserControl
-    {    }
+    {
+        public ContractSumarView()
+        {
+            InitializeComponent();
+        }
+    }
 }

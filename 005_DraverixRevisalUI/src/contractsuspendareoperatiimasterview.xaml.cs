@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for ContractSuspendareOperatiiMasterView.xaml
     /// </summary>
     public partial class ContractSuspendareOperatiiMasterView : UserControl
-    {    }
+    {
+        public ContractSuspendareOperatiiMasterView()
+        {
+            InitializeComponent();
+        }
+    }
 }

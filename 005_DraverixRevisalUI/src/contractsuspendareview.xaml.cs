@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for ContractSuspendareView.xaml
     /// </summary>
     public partial class ContractSuspendareView : UserControl
-    {    }
+    {
+        public ContractSuspendareView()
+        {
+            InitializeComponent();
+        }
+    }
 }

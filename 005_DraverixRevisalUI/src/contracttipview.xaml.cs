@@ -11,5 +11,10 @@ namespace Draverix.Revisal.UI
     /// </summary>
     public partial class ContractTipView : UserControl
     {
+        public ContractTipView()
+        {
+            InitializeComponent();
+        }
+
     }
 }

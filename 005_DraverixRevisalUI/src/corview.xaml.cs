@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for CorView.xaml
     /// </summary>
     public partial class CorView : UserControl
-    {    }
+    {
+        public CorView()
+        {
+            InitializeComponent();
+        }
+    }
 }

@@ -7,5 +7,10 @@ namespace Draverix.Revisal.UI
     /// </summary>
     public partial class DataConsemnareMasterView : UserControl
     {
+        public DataConsemnareMasterView()
+        {
+            InitializeComponent();
+        }
+
     }
 }

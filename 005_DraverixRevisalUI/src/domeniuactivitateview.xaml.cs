@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for DomeniuActivitateView.xaml
     /// </summary>
     public partial class DomeniuActivitateView : UserControl
-    {    }
+    {
+        public DomeniuActivitateView()
+        {
+            InitializeComponent();
+        }
+    }
 }

@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for InformatiiAngajatorView.xaml
     /// </summary>
     public partial class InformatiiAngajatorView : UserControl
-    {    }
+    {
+        public InformatiiAngajatorView()
+        {
+            InitializeComponent();
+        }
+    }
 }

@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for InformatiiNivelSocietateView.xaml
     /// </summary>
     public partial class InformatiiNivelSocietateView : UserControl
-    {    }
+    {
+        public InformatiiNivelSocietateView()
+        {
+            InitializeComponent();
+        }
+    }
 }

@@ -5,6 +5,11 @@ namespace Draverix.Revisal.UI
 	/// </summary>
 	public partial class InformatiiPersoanaFizicaView
 	{
+	    public InformatiiPersoanaFizicaView()
+	    {
+	        InitializeComponent();
+	    }
+
 		
 	}
 }

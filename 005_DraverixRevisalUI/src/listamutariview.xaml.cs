@@ -9,5 +9,10 @@ namespace Draverix.Revisal.UI
     /// </summary>
     public partial class ListaMutariView : UserControl
     {
+        public ListaMutariView()
+        {
+            InitializeComponent();
+        }
+
     }
 }

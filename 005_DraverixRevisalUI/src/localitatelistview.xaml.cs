@@ -5,6 +5,11 @@ namespace Draverix.Revisal.UI
 	/// </summary>
 	public partial class LocalitateListView
 	{
+	    public LocalitateListView()
+	    {
+	        InitializeComponent();
+	    }
+
 		
     }
 }

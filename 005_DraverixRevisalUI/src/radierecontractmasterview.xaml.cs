@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for RadiereContractMasterView.xaml
     /// </summary>
     public partial class RadiereContractMasterView : UserControl
-    {    }
+    {
+        public RadiereContractMasterView()
+        {
+            InitializeComponent();
+        }
+    }
 }

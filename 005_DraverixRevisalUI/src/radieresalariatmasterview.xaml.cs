@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for RadiereSalariatMasterView.xaml
     /// </summary>
     public partial class RadiereSalariatMasterView : UserControl
-    {    }
+    {
+        public RadiereSalariatMasterView()
+        {
+            InitializeComponent();
+        }
+    }
 }

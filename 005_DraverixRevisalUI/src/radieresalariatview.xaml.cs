@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for RadiereSalariatView.xaml
     /// </summary>
     public partial class RadiereSalariatView : UserControl
-    {    }
+    {
+        public RadiereSalariatView()
+        {
+            InitializeComponent();
+        }
+    }
 }

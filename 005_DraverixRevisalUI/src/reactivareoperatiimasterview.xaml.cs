@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for ReactivareOperatiiMasterView.xaml
     /// </summary>
     public partial class ReactivareOperatiiMasterView : UserControl
-    {    }
+    {
+        public ReactivareOperatiiMasterView()
+        {
+            InitializeComponent();
+        }
+    }
 }

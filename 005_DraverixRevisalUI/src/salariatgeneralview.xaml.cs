@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for SalariatGeneralView.xaml
     /// </summary>
     public partial class SalariatGeneralView : UserControl
-    {    }
+    {
+        public SalariatGeneralView()
+        {
+            InitializeComponent();
+        }
+    }
 }

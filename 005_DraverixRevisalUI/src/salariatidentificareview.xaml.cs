@@ -8,5 +8,10 @@ namespace Draverix.Revisal.UI
     /// </summary>
     public partial class SalariatIdentificareView : UserControl
     {
+        public SalariatIdentificareView()
+        {
+            InitializeComponent();
+        }
+
     }
 }

@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for SalariatiListView.xaml
     /// </summary>
     public partial class SalariatiListView : UserControl
-    {    }
+    {
+        public SalariatiListView()
+        {
+            InitializeComponent();
+        }
+    }
 }

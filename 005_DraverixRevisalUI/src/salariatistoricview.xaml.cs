@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for SalariatIstoricView.xaml
     /// </summary>
     public partial class SalariatIstoricView : UserControl
-    {    }
+    {
+        public SalariatIstoricView()
+        {
+            InitializeComponent();
+        }
+    }
 }

@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for SalariatSumarView.xaml
     /// </summary>
     public partial class SalariatSumarView : UserControl
-    {    }
+    {
+        public SalariatSumarView()
+        {
+            InitializeComponent();
+        }
+    }
 }

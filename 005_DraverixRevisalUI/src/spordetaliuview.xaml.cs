@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for SporDetaliuView.xaml
     /// </summary>
     public partial class SporDetaliuView : UserControl
-    {    }
+    {
+        public SporDetaliuView()
+        {
+            InitializeComponent();
+        }
+    }
 }

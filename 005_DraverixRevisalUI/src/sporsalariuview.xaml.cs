@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for SporSalariuView.xaml
     /// </summary>
     public partial class SporSalariuView : UserControl
-    {    }
+    {
+        public SporSalariuView()
+        {
+            InitializeComponent();
+        }
+    }
 }

@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for SporSumarView.xaml
     /// </summary>
     public partial class SporSumarView : UserControl
-    {    }
+    {
+        public SporSumarView()
+        {
+            InitializeComponent();
+        }
+    }
 }

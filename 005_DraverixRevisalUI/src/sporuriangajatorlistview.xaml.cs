@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for SporuriAngajatorListView.xaml
     /// </summary>
     public partial class SporuriAngajatorListView : UserControl
-    {    }
+    {
+        public SporuriAngajatorListView()
+        {
+            InitializeComponent();
+        }
+    }
 }

@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for SporuriListView.xaml
     /// </summary>
     public partial class SporuriListView : UserControl
-    {    }
+    {
+        public SporuriListView()
+        {
+            InitializeComponent();
+        }
+    }
 }

@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for StergeAngajatorView.xaml
     /// </summary>
     public partial class StergeAngajatorView : UserControl
-    {    }
+    {
+        public StergeAngajatorView()
+        {
+            InitializeComponent();
+        }
+    }
 }

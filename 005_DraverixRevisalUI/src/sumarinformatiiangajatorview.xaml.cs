@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for SumarInformatiiAngajatorView.xaml
     /// </summary>
     public partial class SumarInformatiiAngajatorView : UserControl
-    {    }
+    {
+        public SumarInformatiiAngajatorView()
+        {
+            InitializeComponent();
+        }
+    }
 }

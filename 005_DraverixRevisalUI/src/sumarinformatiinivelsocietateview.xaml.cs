@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for SumarInformatiiNivelSocietateView.xaml
     /// </summary>
     public partial class SumarInformatiiNivelSocietateView : UserControl
-    {    }
+    {
+        public SumarInformatiiNivelSocietateView()
+        {
+            InitializeComponent();
+        }
+    }
 }

@@ -6,5 +6,10 @@ namespace Draverix.Revisal.UI
     /// Interaction logic for SumarInformatiiPersoanaFizicaView.xaml
     /// </summary>
     public partial class SumarInformatiiPersoanaFizicaView : UserControl
-    {    }
+    {
+        public SumarInformatiiPersoanaFizicaView()
+        {
+            InitializeComponent();
+        }
+    }
 }

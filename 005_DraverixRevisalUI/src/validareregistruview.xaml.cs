@@ -7,6 +7,11 @@ namespace Draverix.Revisal.UI
     /// </summary>
     public partial class ValidareRegistruView : UserControl
     {
+        public ValidareRegistruView()
+        {
+            InitializeComponent();
+        }
+
 
     }
 }

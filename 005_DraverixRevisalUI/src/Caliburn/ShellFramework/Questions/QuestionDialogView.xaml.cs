@@ -4,6 +4,9 @@ namespace Caliburn.ShellFramework.Questions
 {
 	public partial class QuestionDialogView
 	{
-		
+		public QuestionDialogView()
+		{
+			InitializeComponent();
+		}
 	}
 }
