@@ -23,8 +23,6 @@ namespace Draverix.Revisal.Migration
                     Tables.Add((DataTable)Activator.CreateInstance(type));
         }
 
-        public TblContracteDataTable TblContracte => (TblContracteDataTable)Tables["TblContracte"];
-
         public abstract class TypedTable<TRow> : TypedTableBase<TRow> where TRow : TypedRow
         {
             private readonly Func<DataRowBuilder, TRow> _newRow;
@@ -39,9 +37,6 @@ namespace Draverix.Revisal.Migration
 
             public int Count => Rows.Count;
             public TRow this[int index] => (TRow)Rows[index];
-            // A detached row of this table; add it with AddRow.
-            public new TRow NewRow() => (TRow)base.NewRow();
-            public void AddRow(TRow row) => Rows.Add(row);
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => _newRow(builder);
             protected override Type GetRowType() => typeof(TRow);
         }

@@ -40,8 +40,11 @@ namespace Revisal.Entities {
 				try {
 					var count = 0;
 					foreach(var value in values) {
-						// Only Continue results count; every 500th one flushes and clears the session.
-						if(action(Session, value) == ActionResult.Continue && ++count % BatchSize == 0) {
+						if(action(Session, value) == ActionResult.Continue) {
+							count++;
+						}
+
+						if(count % BatchSize == 0) {
 							Session.Flush();
 							Session.Clear();
 							Trace.WriteLine("Flush batch " + count);

@@ -126,7 +126,7 @@ public class ConfigurationHelper : ISessionHelper
 	{
 		var type = example.GetType();
 		var criteria = Session.CreateCriteria(type);
-		foreach (var property in type.GetProperties().Where(p => Attribute.IsDefined(p, typeof(DomainKeyAttribute))))
+		foreach (var property in type.GetProperties().Where(p => p.HasAttribute<DomainKeyAttribute>()))
 		{
 			criteria.Add(Restrictions.Eq(property.Name, property.GetValue(example, null)));
 		}
@@ -149,17 +149,13 @@ public class ConfigurationHelper : ISessionHelper
 		}
 	}
 
-	private static string Friendly(string kind, string name)
-	{
-		return name == null ? null : ValidationMessages.ResourceManager.GetString("friendly." + kind + "." + name) ?? name;
-	}
-
 	/// <summary>
 	/// The message, after the display name of the property when there is one.
 	/// </summary>
 	private static string Describe(InvalidValue value)
 	{
-		return value.PropertyName == null ? value.Message : Friendly("property", value.PropertyName) + ": " + value.Message;
+		var name = value.PropertyName;
+		return name == null ? value.Message : (ValidationMessages.ResourceManager.GetString("friendly.property." + name) ?? name) + ": " + value.Message;
 	}
 
 	public string Validate(object instance)

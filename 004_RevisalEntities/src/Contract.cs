@@ -157,7 +157,7 @@ namespace Revisal.Entities
 		/// </summary>
 		public virtual string GetIdentifier()
 		{
-			return NumarContract + " / " + DataContract.ToString("dd.MM.yyyy");
+			return NumarContract + " / " + DataContract.ToString(Utils.ReportDateFormat);
 		}
 
 		public virtual string GetCorFullName()

@@ -1,4 +1,3 @@
-using System;
 using FluentNHibernate.Conventions;
 using FluentNHibernate.Conventions.AcceptanceCriteria;
 using FluentNHibernate.Conventions.Inspections;
@@ -22,11 +21,6 @@ public partial class EnumConvention: IUserTypeConvention
 	/// </summary>
 	public void Accept(IAcceptanceCriteria<IPropertyInspector> criteria)
 	{
-		criteria.Expect(x => IsEnum(x.Property.PropertyType));
-	}
-
-	private static bool IsEnum(Type type)
-	{
-		return (Nullable.GetUnderlyingType(type) ?? type).IsEnum;
+		criteria.Expect(x => x.Property.PropertyType.GetEnumType().IsEnum);
 	}
 }

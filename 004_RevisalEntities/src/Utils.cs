@@ -134,13 +134,7 @@ namespace Revisal.Entities
 
         public static IInvalidValueInfo GetValue(object entity, string message, string property)
         {
-            return new InvalidValueInfo
-            {
-                Entity = entity,
-                EntityType = entity == null ? null : GetEntityType(entity.GetType()),
-                Message = message,
-                PropertyName = property
-            };
+            return new InvalidValueInfo { Entity = entity, Message = message, PropertyName = property };
         }
 
         /// <summary>
@@ -150,7 +144,7 @@ namespace Revisal.Entities
         {
             var type = GetEntityType(entity.GetType());
             var name = ValidationMessages.ResourceManager.GetString("friendly.class." + type.Name) ?? type.Name;
-            return new RootInvalidValue { Entity = entity, EntityType = type, Message = name + " " + entity };
+            return new RootInvalidValue { Entity = entity, Message = name + " " + entity };
         }
 
         public static bool IsRoot(this IInvalidValueInfo value)

@@ -18,7 +18,7 @@ namespace Revisal.Entities
 			{
 				Validator = entity =>
 				{
-					Errors.AddRange(validator(entity) ?? new List<IInvalidValueInfo>());
+					Errors.AddRange(validator(entity));
 					return Errors;
 				};
 			}

@@ -34,8 +34,6 @@ namespace Draverix.Revisal.UI
 
 		public TipActualizare TipActualizare { get; set; }
 
-		public bool IsPreluare { get; set; }
-
 		/// <summary>
 		/// The type-change handler is attached before any step is added, and the legal-person steps
 		/// are added first. SetDetalii swaps them for the private-person steps when the existing

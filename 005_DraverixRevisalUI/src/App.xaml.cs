@@ -19,11 +19,6 @@ namespace Draverix.Revisal.UI
         public App()
         {
             log4net.Config.XmlConfigurator.Configure();
-            DispatcherUnhandledException += (s, e) =>
-            {
-                log.LogErrorWithMessageBox(e.Exception);
-                e.Handled = true;
-            };
         }
 
         protected override void OnStartup(StartupEventArgs e)

@@ -70,20 +70,6 @@ namespace Caliburn.Core.Invocation
 	public interface IMethodFactory { }
 }
 
-namespace Caliburn.Core.Logging
-{
-	public interface ILog
-	{
-		void Info(string format, params object[] args);
-		void Error(Exception exception);
-	}
-
-	public static class LogManager
-	{
-		public static ILog GetLog(Type type) { return null; }
-	}
-}
-
 namespace Caliburn.Core.Validation
 {
 	public interface IError { }

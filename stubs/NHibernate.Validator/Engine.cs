@@ -33,10 +33,7 @@ namespace NHibernate.Validator.Engine
     {
         public string Message { get; set; }
         public string PropertyName { get; set; }
-        public string PropertyPath { get; set; }
         public object Entity { get; set; }
-        public Type EntityType { get; set; }
-        public object RootEntity { get; set; }
     }
 
     internal class ConstraintValidatorContext : IConstraintValidatorContext
@@ -88,59 +85,57 @@ namespace NHibernate.Validator.Engine
         {
             var result = new List<InvalidValue>();
             if (entity != null)
-                Validate(entity, entity, null, result, new HashSet<object>(new RefComparer()));
+                Validate(entity, result, new HashSet<object>(new RefComparer()));
             return result;
         }
 
         public IList<InvalidValue> ValidatePropertyValue(object entity, string propertyName)
         {
             var result = new List<InvalidValue>();
-            var type = EntityTypeResolver(entity);
-            foreach (var p in Props(type).Where(p => p.Info.Name == propertyName))
-                ValidateProperty(entity, entity, type, p, null, result);
+            foreach (var p in Props(EntityTypeResolver(entity)).Where(p => p.Info.Name == propertyName))
+                ValidateProperty(entity, p, result);
             return result;
         }
 
-        private void Validate(object entity, object root, string path, List<InvalidValue> result, HashSet<object> seen)
+        private void Validate(object entity, List<InvalidValue> result, HashSet<object> seen)
         {
             if (!seen.Add(entity)) return;
             var type = EntityTypeResolver(entity);
             foreach (var p in Props(type))
             {
-                var value = ValidateProperty(entity, root, type, p, path, result);
+                var value = ValidateProperty(entity, p, result);
                 if (!p.Cascade || value == null || !IsInitialized(value)) continue;
-                var childPath = Combine(path, p.Info.Name);
                 if (value is IEnumerable items && !(value is string))
                 {
                     foreach (var item in items)
                         if (item != null && IsInitialized(item))
-                            Validate(item, root, childPath, result, seen);
+                            Validate(item, result, seen);
                 }
                 else
-                    Validate(value, root, childPath, result, seen);
+                    Validate(value, result, seen);
             }
             foreach (var def in defs.Where(d => d.EntityType.IsAssignableFrom(type)))
                 foreach (var rule in def.InstanceRules)
                 {
                     var ctx = new ConstraintValidatorContext();
                     if (!rule(entity, ctx))
-                        Collect(ctx, "{validator." + def.EntityType.Name + "}", null, entity, root, type, path, result);
+                        Collect(ctx, "{validator." + def.EntityType.Name + "}", null, entity, result);
                 }
         }
 
-        private object ValidateProperty(object entity, object root, Type type, Prop p, string path, List<InvalidValue> result)
+        private object ValidateProperty(object entity, Prop p, List<InvalidValue> result)
         {
             var value = p.Info.GetValue(entity, null);
             foreach (var attribute in p.Validators)
             {
                 var ctx = new ConstraintValidatorContext();
                 if (!((IValidator)attribute).IsValid(value, ctx))
-                    Collect(ctx, ((IRuleArgs)attribute).Message, p.Info.Name, entity, root, type, path, result);
+                    Collect(ctx, ((IRuleArgs)attribute).Message, p.Info.Name, entity, result);
             }
             return value;
         }
 
-        private void Collect(ConstraintValidatorContext ctx, string defaultMessage, string property, object entity, object root, Type type, string path, List<InvalidValue> result)
+        private void Collect(ConstraintValidatorContext ctx, string defaultMessage, string property, object entity, List<InvalidValue> result)
         {
             var entries = ctx.Invalid.ToList();
             if (!ctx.DefaultDisabled)
@@ -150,10 +145,7 @@ namespace NHibernate.Validator.Engine
                 {
                     Message = Interpolate(e.Key),
                     PropertyName = e.Value,
-                    PropertyPath = e.Value == null ? path : Combine(path, e.Value),
-                    Entity = entity,
-                    EntityType = type,
-                    RootEntity = root
+                    Entity = entity
                 });
         }
 
@@ -161,11 +153,6 @@ namespace NHibernate.Validator.Engine
         {
             if (message == null || MessageInterpolator == null) return message;
             return Regex.Replace(message, @"\{([^{}]+)\}", m => MessageInterpolator(m.Groups[1].Value) ?? m.Value);
-        }
-
-        private static string Combine(string path, string name)
-        {
-            return path == null ? name : path + "." + name;
         }
 
         private List<Prop> Props(Type type)

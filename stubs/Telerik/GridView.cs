@@ -12,7 +12,7 @@ namespace Telerik.Windows.Controls.GridView
 {
 	public class BaseItemsControl : Control { }
 
-	public enum GridViewValidationMode { InViewMode, InEditMode }
+	public enum GridViewValidationMode { InViewMode }
 
 	public class GridViewDataControl : DataControl
 	{

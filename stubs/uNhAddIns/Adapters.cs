@@ -1,6 +1,4 @@
 // Stand-in for uNhAddIns.Adapters: the validation message that validation returns to callers.
-using System;
-
 namespace uNhAddIns.Adapters
 {
     public interface IInvalidValueInfo
@@ -8,7 +6,6 @@ namespace uNhAddIns.Adapters
         string Message { get; }
         /// <summary>The instance the message is about.</summary>
         object Entity { get; }
-        Type EntityType { get; }
         string PropertyName { get; }
     }
 
@@ -16,7 +13,6 @@ namespace uNhAddIns.Adapters
     {
         public string Message { get; set; }
         public object Entity { get; set; }
-        public Type EntityType { get; set; }
         public string PropertyName { get; set; }
     }
 }

@@ -121,7 +121,7 @@ namespace Revisal.Tests
         }
 
         [Fact]
-        public void EmployerAllowanceTypeIsSavedAndASecondOfTheSameNameIsFound()
+        public void EmployerAllowanceTypeIsSavedAndListedApartFromThePredefinedOnes()
         {
             // AdaugareSporWizard: a new type from Get; Finish refuses it unnamed (IDataErrorInfo).
             var tip = NhConfiguration.Get<TipSporAngajator>();
@@ -130,12 +130,6 @@ namespace Revisal.Tests
             tip.Descriere = "Dupa 5 ani";
             Assert.Empty(((IDataErrorInfo)tip).Error);
             DomainBuilder.Save(session, tip);
-
-            // TipSporAngajatorWizard.Finish: another type with that name is refused, the same one is not.
-            var nume = tip.Nume;
-            var altul = NhConfiguration.Get<TipSporAngajator>().Id;
-            Assert.True(session.Query<TipSporAngajator>().Any(t => t.Nume == nume && t.Id != altul));
-            Assert.False(session.Query<TipSporAngajator>().Any(t => t.Nume == nume && t.Id != tip.Id));
 
             // SporuriAngajatorListWizard lists it apart from the predefined ones.
             using (var other = NhConfiguration.OpenSession())

@@ -25,10 +25,7 @@ namespace Draverix.Revisal.Migration.Revisal206TableAdapters
         protected Revisal206TableAdapter(params string[] filters)
         {
             _filters = filters;
-            ClearBeforeFill = true;
         }
-
-        public bool ClearBeforeFill { get; set; }
 
         protected internal OleDbDataAdapter Adapter
         {
@@ -54,12 +51,6 @@ namespace Draverix.Revisal.Migration.Revisal206TableAdapters
                 if (_connection == null)
                     _connection = new OleDbConnection(Properties.Settings.Default.ReviSal206ConnectionString);
                 return _connection;
-            }
-            set
-            {
-                _connection = value;
-                foreach (var command in CommandCollection)
-                    command.Connection = value;
             }
         }
 
@@ -92,8 +83,7 @@ namespace Draverix.Revisal.Migration.Revisal206TableAdapters
         public virtual int Fill(TTable dataTable)
         {
             Adapter.SelectCommand = CommandCollection[0];
-            if (ClearBeforeFill)
-                dataTable.Clear();
+            dataTable.Clear();
             return Adapter.Fill(dataTable);
         }
 
