@@ -4,5 +4,9 @@ namespace Draverix.Revisal.UI
 {
     public partial class ContractAnulareSuspendareView
     {
+        public ContractAnulareSuspendareView()
+        {
+            InitializeComponent();
+        }
     }
 }

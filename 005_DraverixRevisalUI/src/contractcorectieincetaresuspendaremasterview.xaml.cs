@@ -12,6 +12,7 @@ namespace Draverix.Revisal.UI
         /// </summary>
         public ContractCorectieIncetareSuspendareMasterView()
         {
+            InitializeComponent();
         }
     }
 }

@@ -5,6 +5,9 @@ namespace Draverix.Revisal.UI
 {
     public partial class ContractSumarMasterView
     {
-        
+        public ContractSumarMasterView()
+        {
+            InitializeComponent();
+        }
     }
 }

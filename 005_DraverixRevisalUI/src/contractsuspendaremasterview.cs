@@ -5,6 +5,9 @@ namespace Draverix.Revisal.UI
     /// </summary>
     public partial class ContractSuspendareMasterView
     {
-      
+        public ContractSuspendareMasterView()
+        {
+            InitializeComponent();
+        }
     }
 }
