@@ -215,6 +215,10 @@ namespace Draverix.Revisal.UI
             {
                 UpgradeDatabase(angajatoriInfo.Folder, application, angajatoriInfo);
             }
+
+            // Each upgrade opens its employer's database; the current employer's is opened again.
+            if (!string.IsNullOrEmpty(Folder))
+                InitializeazaAngajator(Folder);
         }
 
         /// <summary>

@@ -33,7 +33,7 @@ namespace Draverix.Revisal.UI.Common.Extensions
             if (deactivated != null)
                 screen.Deactivated += deactivated;
 
-            var conductor = host as Conductor<IScreen>;
+            var conductor = host as Conductor<IScreen>.Collection.OneActive;
             if (conductor != null)
                 conductor.ActivateItem(screen);
             else
