@@ -73,7 +73,7 @@ namespace Draverix.Revisal.UI
       // The same stareMutare instance is set on the contract and given to ContractMutareView, so
       // edits in that view land on Entity.StareCurenta.
       var stareMutare = NhConfiguration.GetStareMutare(TipMutare.ToContractStareCod());
-      Entity.StareCurenta = stareMutare;
+      Entity.SeteazaStare(stareMutare);
 
       ContracteList.Filter = Contracte.InVigoare;
       ContracteList.Entity = Entity;

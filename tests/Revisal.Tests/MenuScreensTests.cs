@@ -206,7 +206,51 @@ namespace Revisal.Tests
             Assert.Equal(new[] { 3000, 3500 }, vechime.Select(v => v.Salariu));
             Assert.Equal("Spor de noapte", RaportSalariat.GetSporuri(salariat, raport).Single().Denumire);
             var perioada = RaportSalariat.GetSuspendari(salariat.Contracte.Select(c => new Intervale(c, raport)).ToArray(), raport).Single();
-            Assert.Equal(new[] { "02.04.2020", "02.05.2020" }, new[] { perioada.DataInceput, perioada.DataIncetare });
+            Assert.Equal(new[] { "02.04.2020", "02.05.2020", "concediu fara plata" }, new[] { perioada.DataInceput, perioada.DataIncetare, perioada.TemeiSuspendare });
+        }
+
+        /// <summary>
+        /// The message boxes shown and the report handed to the export, as the user would see them.
+        /// </summary>
+        private class Ecran : Caliburn.PresentationFramework.ApplicationModel.IWindowManager, IExportRegistru
+        {
+            public string Mesaj;
+            public XmlReport Raport;
+            public void Show(object rootModel) { }
+            public void ShowDialog(object rootModel) { }
+            public void ShowMessageBox(string message, string title = "Info", Action<Caliburn.ShellFramework.Questions.Answer> handleResult = null, params Caliburn.ShellFramework.Questions.Answer[] possibleAnswers) { Mesaj = message; }
+            public void Export(XmlReport report = null, bool withPdf = false, bool fromMutare = false) { Raport = report; }
+        }
+
+        [Fact]
+        public void TransferIsRefusedWithoutLegalBasisThenSavedAndExportedAndItsCancellationLeavesNoSeniorityRow()
+        {
+            var contract = DomainBuilder.Contract(session, DomainBuilder.Salariat(session, DomainBuilder.Angajator(session)));
+            var ecran = new Ecran();
+            var export = new ExportAngajator { WindowManager = ecran, ExportRegistru = ecran };
+            // MutareWizard (InitTransfer, OnInitialize): the move state set on the wizard's contract, filled on the move screen.
+            var stare = NhConfiguration.GetStareMutare(TipMutare.Transfer.ToContractStareCod());
+            NhConfiguration.Get<Contract>().SeteazaStare(stare);
+            stare.AngajatorCui = "28713640";
+            stare.AngajatorNume = "Cuptorul Moldovei SRL";
+            stare.DataMutare = DomainBuilder.Inceput.AddMonths(6);
+            var deMutat = session.Query<Contract>().Where(c => c.Id == contract.Id);
+            var texte = new DisplayStrings().Init(TipMutare.Transfer);
+
+            Assert.False(export.Mutare(stare, deMutat, texte));
+            Assert.Equal("Datele mutării nu sunt valide.\nTemeiLegal: " + DomainBuilder.Mesaj("validator.TemeiLegalRequired"), ecran.Mesaj);
+            stare.TemeiLegal = "Art. 31 alin. (1)";
+            Assert.True(export.Mutare(stare, deMutat, texte));
+            Assert.Equal(TipOperatie.TransferContract, contract.TipOperatie);
+            Assert.Equal("28713640", ((ContractStareMutare)ecran.Raport.Salariati.Single().Contracte.Single().StareCurenta).AngajatorCui);
+
+            // AnulareMutareWizard (Op20): the operation set in OnSetData, the state reset in OnSaving.
+            contract.StareCurenta.TipOperatie = TipOperatie.AnulareTransferContract;
+            DomainBuilder.Save(session, contract, () => Contracte.ReseteazaStare(contract, session));
+            NhConfiguration.CloseCurrentSession();
+            var raport = NhConfiguration.CurrentSession();
+            var vechime = RaportSalariat.GetIntervaleVechimi(raport.Query<Salariat>().Single(), raport);
+            Assert.Equal(new[] { DomainBuilder.Inceput }, vechime.Select(v => v.DataInceputVechime));
         }
 
         [Fact]

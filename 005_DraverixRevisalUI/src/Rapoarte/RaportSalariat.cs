@@ -139,7 +139,7 @@ namespace Draverix.Revisal.UI.Rapoarte
                     break;
 
                 case TipOperatie.AnulareSuspendareLegaleMASSRom:
-                    PrelucreazaAnulareStare<ContractStareMutareAudit>(ContractStareCod.Suspendare);
+                    PrelucreazaAnulareStare<ContractStareMutareAudit>(ContractStareCod.Transfer);
                     break;
 
                 case TipOperatie.AnulareReluareAtivitate:
