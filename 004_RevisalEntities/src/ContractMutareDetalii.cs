@@ -7,7 +7,7 @@ namespace Revisal.Entities
 	/// <summary>
 	/// De unde a fost preluat un contract mutat (import transfer / schimbare loc munca / gestiune).
 	/// </summary>
-	public class ContractMutareDetalii : Entity
+	public class ContractMutareDetalii : Entity, IAlreadyValid
 	{
 		[NotNullNotEmpty]
 		public virtual string AngajatorSursaCui { get; set; }

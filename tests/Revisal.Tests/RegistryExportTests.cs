@@ -76,6 +76,37 @@ namespace Revisal.Tests
             }
         }
 
+        [Fact]
+        public void RegistryWithMovedInContractsValidatesAndIsReadBackWithTheirOwnMoveDetails()
+        {
+            var folder = TestDatabase.NewEmployerFolder();
+            var session = NhConfiguration.CurrentSession();
+            var angajator = DomainBuilder.Angajator(session);
+            foreach (var cnp in new[] { "1800101221144", "1850505400012" })
+            {
+                // ImportAngajator.ImportContracte: each contract taken over gets move details of its own.
+                var contract = DomainBuilder.Contract(session, DomainBuilder.Salariat(session, angajator, cnp), "TL-" + cnp);
+                contract.DetaliiMutare = NhConfiguration.Get<ContractMutareDetalii>();
+                contract.DetaliiMutare.AngajatorSursaCui = cnp;
+                contract.DetaliiMutare.DataImport = DomainBuilder.Inceput;
+                contract.DetaliiMutare.TipMutare = TipMutare.Transfer;
+                DomainBuilder.Save(session, contract);
+            }
+            var rvs = Path.Combine(folder, "registru.rvs");
+            NhConfiguration.GenerateXmlReport(rvs);
+            var xml = Path.ChangeExtension(rvs, "xml");
+            using (var stream = File.OpenRead(rvs))
+                XmlReportHelper.ForEachRvsPiece(stream, piesa => { using (var f = File.Create(xml)) piesa.CopyTo(f); return true; });
+
+            using (var stream = File.OpenRead(xml))
+                Assert.Empty(NhConfiguration.ValidateXml(stream).BusinessValidationErrors);
+            using (var stream = File.OpenRead(rvs))
+            {
+                var salariati = NhConfiguration.ValidateRvs(stream, forImport: true).XmlReport.Salariati;
+                Assert.Equal(2, salariati.Count(s => s.Cnp == s.Contracte.Single().DetaliiMutare.AngajatorSursaCui));
+            }
+        }
+
         [Theory]
         [InlineData("<Salariu>3000</Salariu>", "<Salariu>0</Salariu>", "validator.Contract.BusinessSalariuPositive")]
         [InlineData("</Contract>", "</Contract><Contract>{0}</Contract>", null)]
