@@ -21,6 +21,19 @@ namespace Revisal.Tests
             return rvs;
         }
 
+        /// <summary>
+        /// The registry XML inside the .rvs, as ValidareRegistru is given it.
+        /// </summary>
+        private static string Xml(string rvs)
+        {
+            string xml = null;
+            using (var stream = File.OpenRead(rvs))
+            {
+                XmlReportHelper.ForEachRvsPiece(stream, piesa => { xml = new StreamReader(piesa).ReadToEnd(); return true; });
+            }
+            return xml;
+        }
+
         [Fact]
         public void ExportedRegistryIsReadValidatedAndImportedIntoANewEmployer()
         {
@@ -95,8 +108,7 @@ namespace Revisal.Tests
             var rvs = Path.Combine(folder, "registru.rvs");
             NhConfiguration.GenerateXmlReport(rvs);
             var xml = Path.ChangeExtension(rvs, "xml");
-            using (var stream = File.OpenRead(rvs))
-                XmlReportHelper.ForEachRvsPiece(stream, piesa => { using (var f = File.Create(xml)) piesa.CopyTo(f); return true; });
+            File.WriteAllText(xml, Xml(rvs));
 
             using (var stream = File.OpenRead(xml))
                 Assert.Empty(NhConfiguration.ValidateXml(stream).BusinessValidationErrors);
@@ -113,11 +125,7 @@ namespace Revisal.Tests
         public void RegistryXmlWithABrokenRuleOrARepeatedContractComesBackWithTheError(string cauta, string inlocuieste, string regula)
         {
             var rvs = Export();
-            string xml = null;
-            using (var stream = File.OpenRead(rvs))
-            {
-                XmlReportHelper.ForEachRvsPiece(stream, piesa => { xml = new StreamReader(piesa).ReadToEnd(); return true; });
-            }
+            var xml = Xml(rvs);
             var contract = xml.Substring(xml.IndexOf("<Contract>") + "<Contract>".Length);
             contract = contract.Substring(0, contract.IndexOf("</Contract>"));
             var fisier = Path.ChangeExtension(rvs, "xml");
