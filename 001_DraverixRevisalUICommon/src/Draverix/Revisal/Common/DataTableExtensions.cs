@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
@@ -8,7 +9,7 @@ namespace Draverix.Revisal.Common
     {
         /// <summary>
         /// One column per public instance property, named after it, and one row per item in list
-        /// order; a property of nullable type as column type may be rejected by DataTable.
+        /// order; a property of nullable type gets a column of its underlying type.
         /// </summary>
         public static DataTable ToDataTable<T>(this List<T> items)
         {
@@ -20,7 +21,7 @@ namespace Draverix.Revisal.Common
             foreach (PropertyInfo prop in Props)
             {
                 //Setting column names as Property names
-                dataTable.Columns.Add(prop.Name, prop.PropertyType);
+                dataTable.Columns.Add(prop.Name, Nullable.GetUnderlyingType(prop.PropertyType) ?? prop.PropertyType);
             }
 
             foreach (T item in items)
