@@ -28,7 +28,7 @@ namespace Draverix.Revisal.UI.Common.Wizard
                 Completed(sender, e);
             };
 
-            actionResults.Execute(null);
+            actionResults.Execute(context);
         }
 
         public CoroutineExecutor(IResult actionResult)
