@@ -49,7 +49,8 @@ namespace Draverix.Revisal.UI.Common.Wizard.Views
 				// the edit and are undone by CancelEdit.
 				this.OnSetData();
 
-				this.Editable.BeginEdit();
+				if (this.entity != null)
+					this.Editable.BeginEdit();
 
 				// Screens already added receive the new entity; screens added later get it in
 				// OnAddItem.

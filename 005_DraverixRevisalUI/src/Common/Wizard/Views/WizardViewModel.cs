@@ -59,6 +59,7 @@ namespace Draverix.Revisal.UI.Common.Wizard.Views
 
 		protected virtual void BeginEdit()
 		{
+            if (entity == null) return;
 			Editable.BeginEdit();
 		}
 
