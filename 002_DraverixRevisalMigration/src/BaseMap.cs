@@ -160,6 +160,20 @@ namespace Draverix.Revisal.Migration
     /// </summary>
     public class TipTipOperatieModificareMap : BaseMap<TipOperatie, int>
     {
+        private static readonly Dictionary<int, TipOperatie> ModificareValues = new Dictionary<int, TipOperatie>();
+
+        private static new void AddMap(TipOperatie newValue, int oldValue)
+        {
+            if (!ModificareValues.ContainsKey(oldValue))
+                ModificareValues.Add(oldValue, newValue);
+        }
+
+        public override TipOperatie GetNewValue(int oldValue, TipOperatie invalid)
+        {
+            TipOperatie newValue;
+            return ModificareValues.TryGetValue(oldValue, out newValue) ? newValue : invalid;
+        }
+
         static TipTipOperatieModificareMap()
         {
             AddMap(TipOperatie.MODIFICARE, 1);
