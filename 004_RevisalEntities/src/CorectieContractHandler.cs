@@ -119,7 +119,7 @@ namespace Revisal.Entities
             foreach (var sporDeAdaugat in sporuriAdaugare)
             {
                 // Skip types already present; matching ignores case.
-                if (!contract.SporuriSalariu.Any(s => s.Tip.NumeAfisat.ToUpper() == sporDeAdaugat.TipSpor.ToUpper()))
+                if (!contract.SporuriSalariu.Any(s => s.Tip != null && s.Tip.NumeAfisat.ToUpper() == sporDeAdaugat.TipSpor.ToUpper()))
                 {
                     Spor spor = NhConfiguration.Get<Spor>();
                     spor.Contract = contract;

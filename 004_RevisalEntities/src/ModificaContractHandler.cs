@@ -117,7 +117,7 @@ namespace Revisal.Entities
             foreach (var sporDeAdaugat in sporuriAdaugare)
             {
                 // Adds only when no bonus of that type exists, so duplicates are ignored.
-                if (!contract.SporuriSalariu.Any(s => s.Tip.NumeAfisat.ToUpper() == sporDeAdaugat.TipSpor.ToUpper()))
+                if (!contract.SporuriSalariu.Any(s => s.Tip != null && s.Tip.NumeAfisat.ToUpper() == sporDeAdaugat.TipSpor.ToUpper()))
                 {
                     Spor spor = NhConfiguration.Get<Spor>();
                     spor.Contract = contract;

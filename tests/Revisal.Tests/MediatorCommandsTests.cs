@@ -144,6 +144,10 @@ namespace Revisal.Tests
             Assert.StartsWith("Nu gasim in baza de date contract activ",
                 Respins(new ModificaContract { Cnp = Cnp, NrContract = "2", DataContract = Data, Sporuri = new List<SporExcel>() }));
 
+            // A correction adding an allowance of no known type, then another.
+            var sporuri = new[] { "spor inexistent", "spor de noapte" }.Select(tip => new SporExcel { TipOperatieSpor = TipOperatieSpor.Adaugare, TipSpor = tip, IsProcent = true, Valoare = 10 }).ToList();
+            Assert.Contains("Tip: Câmpul este obligatoriu.", Respins(new CorectieContract { Cnp = Cnp, NrContract = "1", DataContract = Data, DataConsemnare = Data, Sporuri = sporuri }));
+
             // An employee with an invalid CNP.
             Assert.Contains("CNP: Valoarea câmpului nu este corectă.", Respins(AdaugaSalariat("123")));
 
