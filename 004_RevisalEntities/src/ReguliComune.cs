@@ -241,7 +241,7 @@ namespace Revisal.Entities
 
             // The suspension may end on the day after the contract end at most: with a contract
             // end of 10 May, an end of 11 May is accepted and 12 May is rejected.
-            if (contract.DataSfarsitContract != null && contract.DataSfarsitContract.Value.AddDays(1).Date <= dataIncetareSuspendare)
+            if (contract.DataSfarsitContract != null && contract.DataSfarsitContract.Value.AddDays(1).Date < dataIncetareSuspendare)
             {
                 AddInvalid(context, "{validator.Contract.DataIncetareSuspendareDataSfarsitContract}", c => c.DataSfarsitContract);
                 valid = false;

@@ -88,6 +88,29 @@ namespace Revisal.Tests
         }
 
         [Fact]
+        public void EndedSuspensionIsCorrectedUpToTheDayAfterTheContractEnd()
+        {
+            contract.TipDurata = TipDurata.Determinata;
+            contract.DataSfarsitContract = Inceput.AddMonths(3);
+            StareNoua<ContractStareSuspendare>(TipOperatie.SuspendareContract, (s, data) =>
+            {
+                s.TemeiLegal = TemeiSuspendare.Art50LitA;
+                s.DataInceput = data;
+                s.DataSfarsit = contract.DataSfarsitContract;
+            }, Inceput.AddDays(-1), Inceput.AddMonths(1), "validator.Contract.DataInceputSuspendareDataInceput");
+            // As IncetareSuspendareContractHandler: the end date, then the state reset, saved with audit.
+            ((ContractStareSuspendare)contract.StareCurenta).DataIncetare = Inceput.AddMonths(2);
+            DomainBuilder.Save(session, contract, onSaving: () => Contracte.ReseteazaStare(contract, session));
+
+            // ContractCorectieIncetareSuspendareViewModel: the operation and the corrected end date.
+            contract.StareCurenta.TipOperatie = TipOperatie.CorectareSuspendare;
+            contract.StareCurenta.DataIncetareSuspendare = Inceput.AddMonths(3).AddDays(2);
+            Assert.Contains(DomainBuilder.Mesaj("validator.Contract.DataIncetareSuspendareDataSfarsitContract"), Erori());
+            contract.StareCurenta.DataIncetareSuspendare = Inceput.AddMonths(3).AddDays(1);
+            Assert.Equal("", Erori());
+        }
+
+        [Fact]
         public void TerminationEndsTheContractAndReactivationActivatesItAgain()
         {
             Assert.True(Listat(Contracte.Active));
