@@ -88,11 +88,6 @@ namespace Revisal.Entities
 
 			foreach (ContractStareSuspendareAudit contractStareSuspendareAudit in intervaleSuspare)
 			{
-				// Open suspension ends are widened to Utils.MaxDateValue so the overlap tests
-				// below treat them as running indefinitely.
-				if (!contractStareSuspendareAudit.DataSfarsit.HasValue)
-					contractStareSuspendareAudit.DataSfarsit = Utils.MaxDateValue;
-
 				// An interval that starts and ends on or before the suspension start does not
 				// overlap; an end equal to DataInceput counts as touching, not overlapping.
 				if (dataInceput < contractStareSuspendareAudit.DataInceput && dataSfarsit <= contractStareSuspendareAudit.DataInceput)
