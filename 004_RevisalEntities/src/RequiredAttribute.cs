@@ -8,13 +8,13 @@ namespace Revisal.Entities
     public class RequiredAttribute : NotNullAttribute
     {
         /// <summary>
-        /// A value passes only if it is a DateTime other than DateTime.MinValue; any other non-null
-        /// type fails.
+        /// A value passes if it is non-null and, when it is a DateTime, other than DateTime.MinValue;
+        /// any other non-null type passes.
         /// </summary>
         public override bool IsValid(object value, IConstraintValidatorContext constraintValidatorContext)
         {
             if (value == null) return false;
-            return ((value is DateTime) && ((DateTime)value != DateTime.MinValue));
+            return (!(value is DateTime) || ((DateTime)value != DateTime.MinValue));
         }
     }
 }
