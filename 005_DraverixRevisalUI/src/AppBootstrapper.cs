@@ -139,12 +139,12 @@ namespace Draverix.Revisal.UI
                                                                 ? (object)g.SelectedItems
                                                                 : (object)g.SelectedItem));
 
-            // The cast throws if a null reaches the setter; the getter may return null when no
+            // A null reaching the setter clears the picker; the getter may return null when no
             // date is picked.
             conventionManager.AddElementConvention(new DefaultElementConvention<RadDatePicker>(
                                                       "SelectionChanged",
                                                       RadDateTimePicker.SelectedDateProperty,
-                                                      (c, o) => c.SelectedDate = (DateTime)o,
+                                                      (c, o) => c.SelectedDate = (DateTime?)o,
                                                       c => c.SelectedDate));
 
             conventionManager.AddElementConvention(new DefaultElementConvention<RadMaskedTextBox>(
