@@ -47,7 +47,7 @@ namespace Draverix.Revisal.UI.Common
 		{
 			// When a previous entity exists, handlers registered on it are added to the new entity
 			// together with this screen.
-			if (this.entity != null)
+			if (this.entity != null && value != null)
 				((IHandlers) value).Add((IHandlers) this.entity, this);
 
 			this.entity = value;

@@ -37,7 +37,7 @@ namespace Draverix.Revisal.UI.Common
         /// </summary>
         protected virtual void SetEntity(TEntity value)
         {
-            if (entity != null)
+            if (entity != null && value != null)
             {
                 ((butIC.IHandlers)value).Add((butIC.IHandlers)entity, this);
             }
