@@ -12,6 +12,7 @@ namespace Draverix.Revisal.UI.Common.Wizard.Views
         /// </summary>
         public WizardView()
         {
+            InitializeComponent();
         }
     }
 }
