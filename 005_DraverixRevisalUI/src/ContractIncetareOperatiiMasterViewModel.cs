@@ -57,7 +57,7 @@ namespace Draverix.Revisal.UI
                 case TipOperatie.DesfacereIndividual:
                     this.ContractSumarMasterView.AddSumarStare = true;
                     this.ContractAnulareIncetareViewModel.Entity = (ContractStareIncetare)this.Entity.StareCurenta;
-                    ViewHolder.Add(this.ContractSumarMasterView, this.ContractAnulareIncetareViewModel);
+                    ViewHolder.Add(this.ContractAnulareIncetareViewModel);
                     break;
             }
 
