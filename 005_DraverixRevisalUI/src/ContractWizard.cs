@@ -74,12 +74,12 @@ namespace Draverix.Revisal.UI
         /// </summary>
         public override void OnSaving(bool existingEntity)
         {
-            if (Entity.DataContract != dataVeche)
+            if (existingEntity && Entity.DataContract != dataVeche)
             {
                 Entity.DateContractVechi = Utils.AddNewValue(Entity.DateContractVechi,
                                                              dataVeche.ToString("s", CultureInfo.InvariantCulture));
             }
-            if (Entity.NumarContract != numarVechi)
+            if (existingEntity && Entity.NumarContract != numarVechi)
             {
                 Entity.NumereContractVechi = Utils.AddNewValue(Entity.NumereContractVechi, numarVechi);
             }
