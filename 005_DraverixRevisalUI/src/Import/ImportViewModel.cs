@@ -565,7 +565,14 @@ namespace Draverix.Revisal.UI.Import
                 if (_migrationRunner.IsMigrationStarted() && MigratedAgajatorExists())
                 {
                    
-                    _migrationRunner.ContinueMigration();
+                    try
+                    {
+                        _migrationRunner.ContinueMigration();
+                    }
+                    catch (FileNotFoundException ex)
+                    {
+                        WindowManager.ShowMessageBox(String.Format("Baza de date {0}\n nu exista pe disc", ex.FileName));
+                    }
                     return;
                 }
                 // Counters are reset only when a new database file is about to be chosen.
