@@ -177,8 +177,9 @@ namespace Draverix.Revisal.UI
                                     SaveInfoFromRvs(result, batcher, oldAngajator);
                                     // Older employers with the same code are removed only after
                                     // the new data has been saved, so that a "No" answer leaves
-                                    // them untouched.
-                                    Settings.RemoveAngajatori(angajatoriExistenti);
+                                    // them untouched. A failed save restores oldAngajator.
+                                    if (Settings.Folder != oldAngajator)
+                                        Settings.RemoveAngajatori(angajatoriExistenti);
                                 }
                                 else
                                     RestoreAngajator(oldAngajator);
