@@ -71,6 +71,7 @@ namespace Draverix.Revisal.UI
 			var lista = new List<RaportSalariatVechime>();
 			var contracteAudit = (from ca in session.Query<ContractAudit>()
 								  where ca.Salariat == salariat
+								  orderby ca.AuditId
 								  select new RaportSalariatVechime()
 								  {
 									  Id = ca.Id,
@@ -192,7 +193,7 @@ namespace Draverix.Revisal.UI
 							}
 							else
 							{
-								contracteAuditSalariat[j].Vechime = contracteAuditSalariat[j].DataInceputVechime.Value.ToString("dd.MM.yyyy") + " - " + contracteAuditSalariat[j].DataConsemnare.ToString("dd.MM.yyyy");
+								contracteAuditSalariat[j].Vechime = contracteAuditSalariat[j].DataInceputVechime.Value.ToString("dd.MM.yyyy") + " - " + contracteAuditSalariat[j].DataS.Value.ToString("dd.MM.yyyy");
 							}
 							contracteAuditSalariat[j].NumarContract = contracteAuditSalariat[j].Contract + "/" + contracteAuditSalariat[j].DataContract.ToString("dd.MM.yyyy");
 							contracteAuditSalariat[j].NrCrt = nrCrt + 1;
