@@ -92,9 +92,9 @@ namespace Draverix.Revisal.UI
             
             foreach (string f in fisiere)
             {
-                // The first employer folder whose name is not a GUID stops the whole run. In that
-                // case the summary is skipped and Settings.Folder is not restored.
-                if (!RestoreAngajator(f)) return;
+                // The first employer folder whose name is not a GUID stops the loop. The summary
+                // and the reset of Settings.Folder below still run.
+                if (!RestoreAngajator(f)) break;
             }
 
             // If nothing was restored and there were no errors (for example, every overwrite was
