@@ -324,7 +324,8 @@ namespace Draverix.Revisal.UI
 					return "Localitatea este obligatorie";
 
 				if (propertyName == "DataInceputAutorizatie" && SelectedTipAutorizatii !=
-					TipAutorizatie.UE)
+					TipAutorizatie.UE && Entity.DetaliiSalariatStrain != null &&
+					Entity.DetaliiSalariatStrain.TrebuieDataInceputAutorizatie())
 					if (DataInceputAutorizatie == null)
 						return "Data inceput autorizatie este obligatorie";
 

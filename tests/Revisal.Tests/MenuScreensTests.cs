@@ -54,6 +54,8 @@ namespace Revisal.Tests
         {
             var salariat = DomainBuilder.Salariat(session, DomainBuilder.Angajator(session));
             var contract = DomainBuilder.Contract(session, salariat);
+            // SalariatGeneralViewModel: no permit date is asked of an employee who needs no permit details.
+            Assert.Empty(new SalariatGeneralViewModel { Entity = salariat }["DataInceputAutorizatie"] ?? "");
 
             // SalariatModificareWizard: the old CNP goes to CnpVechi in OnSaving.
             var cnpVechi = salariat.Cnp;
