@@ -84,9 +84,9 @@ namespace Revisal.Entities
 			if (!dataSfarsit.HasValue)
 				dataSfarsit = Utils.MaxDateValue;
 
-			IEnumerable<ContractStareSuspendareAudit> intervaleSuspare = GetIntervaleSuspendareIstoric(contract, session);
+			IEnumerable<ContractStareSuspendareAudit> intervaleSuspendare = GetIntervaleSuspendareIstoric(contract, session);
 
-			foreach (ContractStareSuspendareAudit contractStareSuspendareAudit in intervaleSuspare)
+			foreach (ContractStareSuspendareAudit contractStareSuspendareAudit in intervaleSuspendare)
 			{
 				// An interval that starts and ends on or before the suspension start does not
 				// overlap; an end equal to DataInceput counts as touching, not overlapping.
@@ -107,15 +107,15 @@ namespace Revisal.Entities
 				isValid = false;
 			}
 
-			IEnumerable<ContractStareDetasareAudit> intervaleSuspare2 = GetIntervaleDetasareIstoric(contract, session);
+			IEnumerable<ContractStareDetasareAudit> intervaleDetasare = GetIntervaleDetasareIstoric(contract, session);
 
-			foreach (ContractStareDetasareAudit contractStareSuspendareAudit in intervaleSuspare2)
+			foreach (ContractStareDetasareAudit contractStareDetasareAudit in intervaleDetasare)
 			{
-				if (dataInceput < contractStareSuspendareAudit.DataInceput && dataSfarsit <= contractStareSuspendareAudit.DataInceput)
+				if (dataInceput < contractStareDetasareAudit.DataInceput && dataSfarsit <= contractStareDetasareAudit.DataInceput)
 					continue;
 
-				if (dataInceput >= contractStareSuspendareAudit.DataIncetare &&
-					dataSfarsit > contractStareSuspendareAudit.DataIncetare)
+				if (dataInceput >= contractStareDetasareAudit.DataIncetare &&
+					dataSfarsit > contractStareDetasareAudit.DataIncetare)
 					continue;
 
 
@@ -180,12 +180,12 @@ namespace Revisal.Entities
 		/// </summary>
 		public static bool IsDateInPerioadaSuspendareIncetataIstoric(Contract contract, DateTime date, ISession session)
 		{
-			IEnumerable<ContractStareSuspendareAudit> contractStareSuspnedareCollection =
+			IEnumerable<ContractStareSuspendareAudit> contractStareSuspendareCollection =
 				session.Query<ContractAudit>().Join(session.Query<ContractStareSuspendareAudit>(),
 					c => c.StareCurenta, cs => cs,
 					(c, cs) => new { c, cs }).Where(pair => pair.c.Entity == contract && pair.cs.DataIncetare != null).Select(pair => pair.cs);
 
-			foreach (ContractStareSuspendareAudit contractStareSuspendareAudit in contractStareSuspnedareCollection)
+			foreach (ContractStareSuspendareAudit contractStareSuspendareAudit in contractStareSuspendareCollection)
 			{
 				// Both bounds are exclusive: a date equal to the start or the cessation is not
 				// inside the period. Only the date part of the argument is compared.
@@ -199,15 +199,15 @@ namespace Revisal.Entities
 
 		public static bool IsDateInPerioadaDetasareIncetataIstoric(Contract contract, DateTime date, ISession session)
 		{
-			IEnumerable<ContractStareDetasareAudit> contractStareSuspnedareCollection =
+			IEnumerable<ContractStareDetasareAudit> contractStareDetasareCollection =
 				session.Query<ContractAudit>().Join(session.Query<ContractStareDetasareAudit>(),
 					c => c.StareCurenta, cs => cs,
 					(c, cs) => new { c, cs }).Where(pair => pair.c.Entity == contract && pair.cs.DataIncetare != null).Select(pair => pair.cs);
 
-			foreach (ContractStareDetasareAudit contractStareSuspendareAudit in contractStareSuspnedareCollection)
+			foreach (ContractStareDetasareAudit contractStareDetasareAudit in contractStareDetasareCollection)
 			{
-				if (date.Date > contractStareSuspendareAudit.DataInceput)
-					if (date.Date < contractStareSuspendareAudit.DataIncetare.Value)
+				if (date.Date > contractStareDetasareAudit.DataInceput)
+					if (date.Date < contractStareDetasareAudit.DataIncetare.Value)
 						return true;
 			}
 			return false;
@@ -218,7 +218,7 @@ namespace Revisal.Entities
 		/// </summary>
 		public static IEnumerable<ContractStareSuspendareAudit> GetIntervaleSuspendareIstoric(Contract contract, ISession session)
 		{
-			var contractStareSuspnedareCollection =
+			var contractStareSuspendareCollection =
 				session.Query<ContractAudit>()
 					.Join(
 						session.Query<ContractStareSuspendareAudit>(),
@@ -232,12 +232,12 @@ namespace Revisal.Entities
 						pair =>
 						pair.cs);
 
-			return contractStareSuspnedareCollection;
+			return contractStareSuspendareCollection;
 		}
 
 		public static IEnumerable<ContractStareDetasareAudit> GetIntervaleDetasareIstoric(Contract contract, ISession session)
 		{
-			var contractStareSuspnedareCollection =
+			var contractStareDetasareCollection =
 				session.Query<ContractAudit>().Join(
 					session.Query<ContractStareDetasareAudit>(),
 					c => c.StareCurenta, cs => cs,
@@ -250,7 +250,7 @@ namespace Revisal.Entities
 						pair =>
 						pair.cs);
 
-			return contractStareSuspnedareCollection;
+			return contractStareDetasareCollection;
 		}
 	}
 }
