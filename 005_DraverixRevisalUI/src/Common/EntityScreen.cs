@@ -5,7 +5,7 @@ using System.Windows;
 using Caliburn.PresentationFramework;
 using Caliburn.PresentationFramework.Screens;
 using uNhAddIns.Entities;
-using butIC = uNhAddIns.ComponentBehaviors.Castle;
+using CastleBehaviors = uNhAddIns.ComponentBehaviors.Castle;
 
 namespace Draverix.Revisal.UI.Common
 {
@@ -39,7 +39,7 @@ namespace Draverix.Revisal.UI.Common
         {
             if (entity != null && value != null)
             {
-                ((butIC.IHandlers)value).Add((butIC.IHandlers)entity, this);
+                ((CastleBehaviors.IHandlers)value).Add((CastleBehaviors.IHandlers)entity, this);
             }
             entity = value;
             NeedRefresh = true;
@@ -85,7 +85,7 @@ namespace Draverix.Revisal.UI.Common
         /// Implements IRealTarget so the handler can be traced back to its owning screen through
         /// the delegate's Target, which lets registrations be moved or removed per screen.
         /// </summary>
-        private class EventHelper : butIC.IRealTarget
+        private class EventHelper : CastleBehaviors.IRealTarget
         {
             public Action EventHandler;
             public string Name;
@@ -127,7 +127,7 @@ namespace Draverix.Revisal.UI.Common
             // reusable screen keeps reacting to changes.
             if (close)
             {
-                ((butIC.IHandlers)Entity).Remove(this);
+                ((CastleBehaviors.IHandlers)Entity).Remove(this);
             }
         }
 
