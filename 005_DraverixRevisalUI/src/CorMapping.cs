@@ -109,18 +109,18 @@ namespace Draverix.Revisal.UI
         {
             Trace.WriteLine("Start update COR");
 
-            var folerIniial = Settings.Folder;
+            var folderInitializat = Settings.Folder;
             try
             {
                 UpdateAngajator(Settings.GetAngajatorInfo());
 
                 // Each other registered employer is switched in turn; the folder variable follows
                 // the last one switched.
-                foreach (var angajatraItem in Settings.Angajatori.Where(a => a.Folder != Settings.Folder))
+                foreach (var angajatorItem in Settings.Angajatori.Where(a => a.Folder != Settings.Folder))
                 {
-                    Settings.InitializeazaAngajator(angajatraItem.Folder);
-                    folerIniial = angajatraItem.Folder;
-                    UpdateAngajator(angajatraItem);
+                    Settings.InitializeazaAngajator(angajatorItem.Folder);
+                    folderInitializat = angajatorItem.Folder;
+                    UpdateAngajator(angajatorItem);
                 }
 
                 Settings.Save();
@@ -133,7 +133,7 @@ namespace Draverix.Revisal.UI
             finally
             {
                 // Make sure we restore the registry to the initial folder.
-                if (Settings.Folder != folerIniial)
+                if (Settings.Folder != folderInitializat)
                 {
                     // Restores the settings to the employer whose folder is now current.
                     Settings.InitializeazaAngajator(Settings.Folder);
