@@ -218,8 +218,7 @@ namespace Draverix.Revisal.Migration
             if (!_initialized)
                 throw new InvalidOperationException("Not initialized. Please call Initialize() first");
 
-            // Adds the DoWork and RunWorkerCompleted handlers on every call, so calling this twice
-            // on the same worker runs each handler twice.
+            // The DoWork and RunWorkerCompleted handlers are attached once per worker.
             InitializeWorker();
 
             _waitHandle.Reset();
@@ -256,8 +255,10 @@ namespace Draverix.Revisal.Migration
             if (_worker == null)
                 _worker = new BackgroundWorker();
 
+            _worker.DoWork -= DoWork;
             _worker.DoWork += DoWork;
             _worker.WorkerSupportsCancellation = true;
+            _worker.RunWorkerCompleted -= RunWorkerCompleted;
             _worker.RunWorkerCompleted += RunWorkerCompleted;
         }
 
@@ -495,9 +496,8 @@ namespace Draverix.Revisal.Migration
 
                 if (_currentEntity.Entity != null)
                 {
-                    // An employee is only kept if the last contract it processed was created.
-                    // Otherwise the saved employee is deleted again so no employee is left without
-                    // a contract.
+                    // An employee is only kept if any of its contracts was created. Otherwise the
+                    // saved employee is deleted again so no employee is left without a contract.
                     bool created = SaveContracteForSalariat(entity);
                     if (!created)
                     {
@@ -543,9 +543,8 @@ namespace Draverix.Revisal.Migration
                 if (contract == null)
                     continue;
 
-                // Each contract overwrites the result, so only the outcome of the last non-null
-                // contract counts.
-                created = SaveContract(salariat, contract);
+                // Every contract is saved; one saved contract is enough to keep the employee.
+                created |= SaveContract(salariat, contract);
             }
 
             return created;

@@ -194,9 +194,8 @@ namespace Revisal.Entities
                 valid = false;
             }
 
-            // Secondment must end strictly before the contract end date, unlike the suspension
-            // check, which allows the day after the contract end.
-            if (contract.DataSfarsitContract != null && contract.DataSfarsitContract <= dataIncetareDetasare)
+            // Secondment may end at most one day after the contract end, as when it is ended.
+            if (contract.DataSfarsitContract != null && contract.DataSfarsitContract.Value.AddDays(1).Date < dataIncetareDetasare)
             {
                 AddInvalid(context, "{validator.Contract.DataIncetareDetasareDataSfarsitContract}", c => c.DataSfarsitContract);
                 valid = false;
@@ -502,7 +501,7 @@ namespace Revisal.Entities
             {
                 if (contract.DataSfarsitContract >= contract.DataInceputContract.AddYears(MuncaTemporaraLimitaAniExistent))
                 {
-                    AddInvalid(context, "{validator.Contract.BusinessTipMuncaTemporaraMuncaTemporaraLimitaAniExistent}", c => c.TipContract);
+                    AddInvalid(context, "{validator.Contract.BusinessTipMuncaTemporaraMuncaTemporaraClauzaTelemuncaLimitaAniExistent}", c => c.TipContract);
                     valid = false;
                 }
             }

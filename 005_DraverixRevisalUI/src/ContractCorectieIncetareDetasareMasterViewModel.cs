@@ -22,7 +22,7 @@ namespace Draverix.Revisal.UI
 
     public ContractCorectieIncetareDetasareMasterViewModel()
     {
-      DisplayName = "Corectie incetare suspendare contract";
+      DisplayName = "Corectie incetare detasare contract";
     }
 
     protected override void OnInitialize()

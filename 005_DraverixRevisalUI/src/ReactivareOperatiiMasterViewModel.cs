@@ -46,7 +46,7 @@ namespace Draverix.Revisal.UI
         case TipOperatie.AnulareReactivare:
           {
             AnulareReactivareViewModel.Entity = (ContractStareReactivare)Entity.StareCurenta;
-            ViewHolder.Add(ContractSumarMasterView, AnulareReactivareViewModel);
+            ViewHolder.Add(AnulareReactivareViewModel);
             break;
           }
       }

@@ -40,7 +40,7 @@ namespace Draverix.Revisal.UI
         {
             get
             {
-                if (!Entity.AreFormaOrganizare())
+                if (!Entity.AreDomeniuActivitate())
                     return false;
 
                 GetDomeniuActivitateText();

@@ -20,8 +20,8 @@ namespace Draverix.Revisal.UI
 		{
 			get
 			{
-				// Only the PFA form shows the profession.
-				return Entity.FormaJuridicaPF == global::Revisal.Entities.FormaJuridicaPF.PFA;
+				// Only a profession exercised under special laws shows the profession, as in the edit step.
+				return Entity.FormaJuridicaPF == global::Revisal.Entities.FormaJuridicaPF.Intreprindere_individuala;
 			}
 		}
 

@@ -132,8 +132,10 @@ namespace Revisal.Tests
         }
 
         [Fact]
-        public void SecondmentListsTheContractAsSeconded()
+        public void SecondmentListsTheContractAsSecondedAndItsEndIsCorrectedUpToTheDayAfterTheContractEnd()
         {
+            contract.TipDurata = TipDurata.Determinata;
+            contract.DataSfarsitContract = Inceput.AddMonths(6);
             StareNoua<ContractStareDetasare>(TipOperatie.Detasare, (s, data) =>
             {
                 s.Nationalitate = session.GetRomania();
@@ -145,6 +147,16 @@ namespace Revisal.Tests
             Assert.False(Listat(Contracte.Active));
             Assert.True(Listat(Contracte.Detasate));
             Assert.True(Listat(Contracte.DeSuspendat));
+
+            // ContractDetasareOperatiiWizard ends it on the contract end, then the correction is opened.
+            contract.StareCurenta.TipOperatie = TipOperatie.IncetareDetasareModificare;
+            ((ContractStareDetasare)contract.StareCurenta).DataIncetare = contract.DataSfarsitContract;
+            DomainBuilder.Save(session, contract, onSaving: () => Contracte.ReseteazaStare(contract, session));
+            contract.StareCurenta.TipOperatie = TipOperatie.IncetareDetasare;
+            contract.StareCurenta.DataIncetareDetasare = Inceput.AddMonths(6).AddDays(2);
+            Assert.Contains(DomainBuilder.Mesaj("validator.Contract.DataIncetareDetasareDataSfarsitContract"), Erori());
+            contract.StareCurenta.DataIncetareDetasare = Inceput.AddMonths(6).AddDays(1);
+            Assert.Equal("", Erori());
         }
 
         [Fact]

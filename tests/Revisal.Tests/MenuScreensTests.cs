@@ -99,6 +99,13 @@ namespace Revisal.Tests
             var contract = DomainBuilder.Contract(session, DomainBuilder.Salariat(session, DomainBuilder.Angajator(session)));
             // ContractModificareWizard: the operation set in OnSetData, then the new salary.
             contract.SetTipOperatie(TipOperatie.ModificareContract);
+            var tipContract = contract.TipContract;
+            contract.TipContract = TipContract.ContractMuncaTemporaraClauzaTelemunca;
+            contract.DataSfarsitContract = DomainBuilder.Inceput.AddYears(3);
+            Assert.Contains(NhConfiguration.Validate((IRootEntity)contract), v => v.Message.EndsWith(
+                DomainBuilder.Mesaj("validator.Contract.BusinessTipMuncaTemporaraMuncaTemporaraClauzaTelemuncaLimitaAniExistent")));
+            contract.TipContract = tipContract;
+            contract.DataSfarsitContract = null;
             contract.Salariu = 3500;
             contract.DataConsemnare = DomainBuilder.Inceput.AddDays(10);
             DomainBuilder.Save(session, contract);

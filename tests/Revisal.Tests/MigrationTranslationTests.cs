@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Reflection;
@@ -145,8 +146,8 @@ namespace Revisal.Tests
             var runner = new MigrationRunner();
             var invalide = new List<AutoMappedAuditableEntity>();
             var mapate = new List<AutoMappedAuditableEntity>();
-            // The user skips every record shown to him, as ImportViewModel does with InvalidEntityFixed(null).
-            runner.OnInvalidData += (o, e) => { invalide.Add(e.Data); runner.InvalidEntityFixed(null); };
+            // The user skips every record shown to him, as ImportViewModel does with InvalidEntityFixed(null), but fixes contract 8.
+            runner.OnInvalidData += (o, e) => { invalide.Add(e.Data); runner.InvalidEntityFixed(e.Data.Id == 8 ? e.Data : null); };
             runner.OnAutoMapped += (o, e) => mapate.Add(e.Data);
             Func<AutoMappedContract, bool> saveContract = c => (bool)typeof(MigrationRunner)
                 .GetMethod("SaveContract", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(runner, new object[] { salariat, c });
@@ -165,6 +166,13 @@ namespace Revisal.Tests
             Assert.Single(invalide);
             using (var session = NhConfiguration.OpenSession())
                 Assert.Empty(session.Query<Contract>());
+
+            // A contract the user fixed keeps its employee though the one after it is skipped.
+            typeof(MigrationRunner).GetField("_worker", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(runner, new BackgroundWorker());
+            runner.MigrationLogBasePath = TestDatabase.NewEmployerFolder();
+            runner.IsMigrationStarted();
+            salariat.Children = new List<AutoMappedAuditableEntity> { new AutoMappedContract(7) { Id = 8, SourceRow = Contract() }, new AutoMappedContract(7) { Id = 9, SourceRow = Contract() } };
+            Assert.True((bool)typeof(MigrationRunner).GetMethod("SaveContracteForSalariat", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(runner, new object[] { salariat }));
         }
     }
 }
