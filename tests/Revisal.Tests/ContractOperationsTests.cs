@@ -69,6 +69,19 @@ namespace Revisal.Tests
             DomainBuilder.Save(session, contract, onSaving: () => Contracte.ReseteazaStare(contract, session));
         }
 
+        /// <summary>
+        /// A correction screen of an ended state: the operation, then an end date two days after the
+        /// contract end refused by the rule and one day after accepted.
+        /// </summary>
+        private void CorecteazaDataIncetare(TipOperatie tipOperatie, Action<DateTime> seteaza, string regula)
+        {
+            contract.StareCurenta.TipOperatie = tipOperatie;
+            seteaza(contract.DataSfarsitContract.Value.AddDays(2));
+            Assert.Contains(DomainBuilder.Mesaj(regula), Erori());
+            seteaza(contract.DataSfarsitContract.Value.AddDays(1));
+            Assert.Equal("", Erori());
+        }
+
         [Fact]
         public void SuspensionMovesTheContractToTheSuspendedListAndItsCancellationBack()
         {
@@ -103,11 +116,8 @@ namespace Revisal.Tests
             DomainBuilder.Save(session, contract, onSaving: () => Contracte.ReseteazaStare(contract, session));
 
             // ContractCorectieIncetareSuspendareViewModel: the operation and the corrected end date.
-            contract.StareCurenta.TipOperatie = TipOperatie.CorectareSuspendare;
-            contract.StareCurenta.DataIncetareSuspendare = Inceput.AddMonths(3).AddDays(2);
-            Assert.Contains(DomainBuilder.Mesaj("validator.Contract.DataIncetareSuspendareDataSfarsitContract"), Erori());
-            contract.StareCurenta.DataIncetareSuspendare = Inceput.AddMonths(3).AddDays(1);
-            Assert.Equal("", Erori());
+            CorecteazaDataIncetare(TipOperatie.CorectareSuspendare, data => contract.StareCurenta.DataIncetareSuspendare = data,
+                "validator.Contract.DataIncetareSuspendareDataSfarsitContract");
         }
 
         [Fact]
@@ -152,11 +162,8 @@ namespace Revisal.Tests
             contract.StareCurenta.TipOperatie = TipOperatie.IncetareDetasareModificare;
             ((ContractStareDetasare)contract.StareCurenta).DataIncetare = contract.DataSfarsitContract;
             DomainBuilder.Save(session, contract, onSaving: () => Contracte.ReseteazaStare(contract, session));
-            contract.StareCurenta.TipOperatie = TipOperatie.IncetareDetasare;
-            contract.StareCurenta.DataIncetareDetasare = Inceput.AddMonths(6).AddDays(2);
-            Assert.Contains(DomainBuilder.Mesaj("validator.Contract.DataIncetareDetasareDataSfarsitContract"), Erori());
-            contract.StareCurenta.DataIncetareDetasare = Inceput.AddMonths(6).AddDays(1);
-            Assert.Equal("", Erori());
+            CorecteazaDataIncetare(TipOperatie.IncetareDetasare, data => contract.StareCurenta.DataIncetareDetasare = data,
+                "validator.Contract.DataIncetareDetasareDataSfarsitContract");
         }
 
         [Fact]
