@@ -22,7 +22,7 @@ namespace Revisal.Entities {
 			}
 			certificateChain =
 				new[] { new X509CertificateParser().ReadCertificate(certificate.RawData) };
-			externalSignature = new X509Certificate2Signature(certificate, "SHA-1");
+			externalSignature = new X509Certificate2Signature(certificate, "SHA-256");
 		}
 
 		public static X509Certificate2 ChooseCertificate() {
@@ -98,8 +98,11 @@ namespace Revisal.Entities {
 				PdfDictionary catalog =
 					reader.Catalog.GetAsDict(PdfName.Names);
 				PdfDictionary embeddedFilesDictionary =
-					catalog.GetAsDict(PdfName.Embeddedfiles);
-				PdfArray namesArray = embeddedFilesDictionary.GetAsArray(PdfName.Names);
+					catalog?.GetAsDict(PdfName.Embeddedfiles);
+				PdfArray namesArray = embeddedFilesDictionary?.GetAsArray(PdfName.Names);
+				if(namesArray == null) {
+					return;
+				}
 				for(var i = 0; i < namesArray.Size;) {
 					namesArray.GetAsString(i++);
 					PdfDictionary fileSpecDictionary = namesArray.GetAsDict(i++);

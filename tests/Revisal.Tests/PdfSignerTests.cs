@@ -54,13 +54,16 @@ namespace Revisal.Tests
                 var pdf = Path.Combine(dir, "registru.pdf");
                 var model = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Model.pdf");
 
+                Assert.Null(PdfSigner.GetFirstAttachment(File.ReadAllBytes(model)));
                 new PdfSigner(Certificat()).Sign(model, pdf, new Dictionary<string, string> { { "cif", "18547290" }, { "email", null } }, rvs);
 
                 var bytes = File.ReadAllBytes(pdf);
                 Assert.Equal(new byte[] { 1, 2, 3 }, PdfSigner.GetFirstAttachment(bytes));
                 var reader = new PdfReader(bytes);
                 Assert.Equal("18547290", reader.AcroFields.GetField("cif"));
-                Assert.True(reader.AcroFields.VerifySignature("semnatura").Verify());
+                var signature = reader.AcroFields.VerifySignature("semnatura");
+                Assert.True(signature.Verify());
+                Assert.Equal("SHA256", signature.GetHashAlgorithm());
                 reader.Close();
             }
             finally
